@@ -1,0 +1,189 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Zvuci;
+using Komunikacija;
+
+public class kontrolaShareMenija : MonoBehaviour
+{
+
+
+
+    public GameObject[] Meniji_po_aspect_ratioU;
+
+    public GameObject[] Varijante_Za_Prvi_Red_9_16;
+    public GameObject[] Varijante_Za_Prvi_Red_9_15;
+    public GameObject[] Varijante_Za_Prvi_Red_10_16;
+    public GameObject[] Varijante_Za_Prvi_Red_10_15;
+    public GameObject[] Varijante_Za_Prvi_Red_3_4;
+
+    public GameObject[] Varijante_Za_Drugi_Red_9_16;
+    public GameObject[] Varijante_Za_Drugi_Red_9_15;
+    public GameObject[] Varijante_Za_Drugi_Red_10_16;
+    public GameObject[] Varijante_Za_Drugi_Red_10_15;
+    public GameObject[] Varijante_Za_Drugi_Red_3_4;
+
+
+    public GameObject[] sprajtovi_prvi_red;
+    public GameObject[] sprajtovi_drugi_red;
+
+
+
+    void Start()
+    {
+        IskljuciSvuDecu();
+        PrilagodiDugmiceS8();
+        Ukljuci_Odgovarajucu_Varijantu_po_aspect_ratiu();
+    }
+    void PrilagodiDugmiceS8()
+    {
+        int myScreenWidth = Screen.width;
+        int myScreenHeight = Screen.height;
+        float screenAspect = ((float)myScreenHeight / myScreenWidth);
+
+        if (screenAspect > 1.8f)
+        {
+            if (screenAspect > 2f)
+            {
+                for (int i = 0; i < Varijante_Za_Prvi_Red_9_16.Length; i++)
+                {
+                    Varijante_Za_Prvi_Red_9_16[i].transform.localPosition = new Vector3(0, 0.64f, 0);
+                    Varijante_Za_Prvi_Red_9_16[i].transform.localScale = new Vector3(0.87f, 0.87f, 0.87f);
+                }
+            }
+            else
+            {
+                for (int i = 0; i < Varijante_Za_Prvi_Red_9_16.Length; i++)
+                {
+                    Varijante_Za_Prvi_Red_9_16[i].transform.localPosition = new Vector3(0, 0.68f, 0);
+                    Varijante_Za_Prvi_Red_9_16[i].transform.localScale = new Vector3(0.901f, 0.901f, 0.901f);
+                }
+            }
+        }
+    }
+    void OnEnable()
+    {
+        Ukljuci_Odgovarajucu_Varijantu_Po_Dugmicima();
+    }
+    void IskljuciSvuDecu()
+    {
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            transform.GetChild(i).gameObject.SetActive(false);
+        }
+    }
+    void Ukljuci_Odgovarajucu_Varijantu_po_aspect_ratiu()
+    {
+        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
+        {
+            Debug.Log("Ukljuci_Odgovarajucu_Varijantu_po_aspect_ratiu _9_16 ");
+            Meniji_po_aspect_ratioU[0].SetActive(true);
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15)
+        {
+            Meniji_po_aspect_ratioU[1].SetActive(true);
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
+        {
+            Meniji_po_aspect_ratioU[2].SetActive(true);
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
+        {
+            Meniji_po_aspect_ratioU[3].SetActive(true);
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4)
+        {
+            Meniji_po_aspect_ratioU[4].SetActive(true);
+        }
+
+    }
+    void Ukljuci_Odgovarajucu_Varijantu_Po_Dugmicima()
+    {
+        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
+        {
+            for (int i = 0; i < Varijante_Za_Prvi_Red_9_16.Length; i++)
+            {
+                Varijante_Za_Prvi_Red_9_16[i].SetActive(false);
+            }
+            if (Podesavanja.share_varijanta_prvi_red == 5)
+            {
+                Podesavanja.share_varijanta_prvi_red = 4;
+            }
+            Varijante_Za_Prvi_Red_9_16[Podesavanja.share_varijanta_prvi_red - 1].SetActive(true);
+
+            for (int i = 0; i < Varijante_Za_Drugi_Red_9_16.Length; i++)
+            {
+                Varijante_Za_Drugi_Red_9_16[i].SetActive(false);
+            }
+ 
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15)
+        {
+            for (int i = 0; i < Varijante_Za_Prvi_Red_9_15.Length; i++)
+            {
+                Varijante_Za_Prvi_Red_9_15[i].SetActive(false);
+            }
+            if (Podesavanja.share_varijanta_prvi_red == 5)
+            {
+                Podesavanja.share_varijanta_prvi_red = 4;
+            }
+            Varijante_Za_Prvi_Red_9_15[Podesavanja.share_varijanta_prvi_red - 1].SetActive(true);
+
+            for (int i = 0; i < Varijante_Za_Drugi_Red_9_15.Length; i++)
+            {
+                Varijante_Za_Drugi_Red_9_15[i].SetActive(false);
+            }
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
+        {
+            for (int i = 0; i < Varijante_Za_Prvi_Red_10_16.Length; i++)
+            {
+                Varijante_Za_Prvi_Red_10_16[i].SetActive(false);
+            }
+            if (Podesavanja.share_varijanta_prvi_red == 5)
+            {
+                Podesavanja.share_varijanta_prvi_red = 4;
+            }
+            Varijante_Za_Prvi_Red_10_16[Podesavanja.share_varijanta_prvi_red - 1].SetActive(true);
+
+            for (int i = 0; i < Varijante_Za_Drugi_Red_10_16.Length; i++)
+            {
+                Varijante_Za_Drugi_Red_10_16[i].SetActive(false);
+            }
+
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
+        {
+            for (int i = 0; i < Varijante_Za_Prvi_Red_10_15.Length; i++)
+            {
+                Varijante_Za_Prvi_Red_10_15[i].SetActive(false);
+            }
+            if (Podesavanja.share_varijanta_prvi_red == 5)
+            {
+                Podesavanja.share_varijanta_prvi_red = 4;
+            }
+            Varijante_Za_Prvi_Red_10_15[Podesavanja.share_varijanta_prvi_red - 1].SetActive(true);
+
+            for (int i = 0; i < Varijante_Za_Drugi_Red_10_15.Length; i++)
+            {
+                Varijante_Za_Drugi_Red_10_15[i].SetActive(false);
+            }
+        }
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4)
+        {
+            for (int i = 0; i < Varijante_Za_Prvi_Red_3_4.Length; i++)
+            {
+                Varijante_Za_Prvi_Red_3_4[i].SetActive(false);
+            }
+            if (Podesavanja.share_varijanta_prvi_red == 5)
+            {
+                Podesavanja.share_varijanta_prvi_red = 4;
+            }
+            Varijante_Za_Prvi_Red_3_4[Podesavanja.share_varijanta_prvi_red - 1].SetActive(true);
+
+            for (int i = 0; i < Varijante_Za_Drugi_Red_3_4.Length; i++)
+            {
+                Varijante_Za_Drugi_Red_3_4[i].SetActive(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+
+public class kontrolaRateDijalog1 : MonoBehaviour {
+
+	public Transform dugme_back;
+	public Transform dugme_ok;
+	public Transform dugme_maybe;
+	public Transform dugme_no;
+	public GameObject RateDijalog2;
+	private Transform temp_transform;
+	private bool pustena_animacija_dugmeta;
+	private Transform transform_koji_se_animira;
+
+	void OnEnable()
+	{
+		if (NativeAdKontroler.aktivan) {
+			PlayerPrefs.DeleteKey("Rateovao");
+			this.gameObject.SetActive (false);
+		}
+
+		Komunikacija.Sistem.Flurry_Event ("prikazan do you like this app dijalog");
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			
+			RaycastHit hit;
+			
+			if(Physics.Raycast(ray, out hit))
+			{
+					if(hit.transform == dugme_back)
+				{
+					temp_transform = dugme_back;
+				}
+					
+					if(hit.transform == dugme_ok)
+				{
+					temp_transform = dugme_ok;
+				}
+					
+					if(hit.transform == dugme_maybe)
+				{
+					temp_transform = dugme_maybe;
+				}
+					
+					if(hit.transform == dugme_no)
+				{
+					temp_transform = dugme_no;
+				}
+				}
+			}
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			
+			RaycastHit hit;
+			
+			if(Physics.Raycast(ray, out hit))
+			{
+					if(hit.transform == temp_transform)
+				{
+						if(hit.transform == dugme_back)
+					{
+							Zvuci.mZvuci.Pusti_Zvuk_0 ();
+
+						this.gameObject.SetActive(false);
+					}
+
+						if(hit.transform == dugme_ok)
+					{
+							Zvuci.mZvuci.Pusti_Zvuk_0 ();
+
+						RateDijalog2.SetActive(true);
+
+						this.gameObject.SetActive(false);
+					}
+					
+					if(hit.transform == dugme_maybe)
+					{
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
+
+						this.gameObject.SetActive(false);
+					}
+					
+					if(hit.transform == dugme_no)
+					{
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						
+						this.gameObject.SetActive(false);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PodesiPozicijuBoxCollideriPhoneX : MonoBehaviour
+{
+    public float posY;
+    void OnEnable()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PodesiPozicijuTransformiPhoneX : MonoBehaviour
+{
+    public float posY;
+    void OnEnable()
+    {
+    }
+}

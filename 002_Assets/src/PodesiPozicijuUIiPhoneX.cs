@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class PodesiPozicijuUIiPhoneX : MonoBehaviour
+{
+
+    public float posY;
+    static public float kolicnik = 0;
+
+    private bool setted = false;
+    public static bool setovanKolicnik = false;
+    void Awake()
+    {
+        if (!setovanKolicnik)
+        {
+            setovanKolicnik = true;
+
+            int screenX, screenY;
+            screenX = Screen.width;
+            screenY = Screen.height;
+
+            kolicnik = (float)screenY / (float)screenX;
+        }
+    }
+    void OnEnable()
+    {
+    }
+}
