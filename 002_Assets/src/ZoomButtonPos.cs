@@ -43,7 +43,7 @@ public class ZoomButtonPos : MonoBehaviour
             {
                 transform.localPosition = new Vector3(-2.600f, -1.325f, -7.4f);
             }
-            else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._16_09)
+            else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
             {
                 transform.localPosition = new Vector3(-2.41f, -0.94f, -7.4f);
             }

@@ -43,6 +43,8 @@ public class NativeInterstitialController : MonoBehaviour {
 		aktivan = true;
 
 		dijalozi[0].SetActive(true);
+
+		PodesiDijalog1();
 	}
 
 	public void Iskljuci(string s){

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Komunikacija;
+using static Komunikacija;
 
 public class kontrolaShareToUnlockDijallog : MonoBehaviour
 {

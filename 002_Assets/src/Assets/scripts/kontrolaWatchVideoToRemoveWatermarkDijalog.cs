@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GoogleMobileAds.Api;
-using Komunikacija;
+using static Komunikacija;
 
 public class kontrolaWatchVideoToRemoveWatermarkDijalog : MonoBehaviour
 {

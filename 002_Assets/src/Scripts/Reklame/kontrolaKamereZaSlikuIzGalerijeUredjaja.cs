@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
-using Komunikacija;
+using static Komunikacija;
 using Zvuci;
 
 public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
@@ -128,7 +128,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
 
         if (SlikaPrava.transform.localScale.y < SlikaPrava.transform.localScale.x) {
             if (SlikaPrava.transform.localScale.y < 10f) {
-                if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._FULL || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
+                if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
                 {
                     KameraSaEfektima.orthographicSize = SlikaPrava.localScale.y * (0.5f);
                     specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
@@ -180,7 +180,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         if (SlikaPrava.transform.localScale.y > SlikaPrava.transform.localScale.x) {
             if (SlikaPrava.transform.localScale.x < 10f) {
                 KameraSaEfektima.orthographicSize = 5f;
-                if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._FULL || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
+                if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
                 {
                     specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
 
@@ -212,7 +212,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         }
 
         KameraSaEfektima.orthographicSize = 5f;
-        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._FULL || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
+        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
         {
             specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
             KameraSaEfektima.rect = new Rect(0f, specijalan_y - 0.07f + specijalan_x, 1f, 1 - specijalan_y);

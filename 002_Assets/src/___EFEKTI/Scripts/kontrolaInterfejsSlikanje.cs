@@ -73,7 +73,7 @@ public class kontrolaInterfejsSlikanje : MonoBehaviour
             dugme_blic.transform.localPosition = new Vector3(2.02f, -0.17f, dugme_tajmer.transform.localPosition.z);
             dugme_settings.transform.localPosition = new Vector3(2.02f, 3.9f, dugme_settings.transform.localPosition.z);
         }
-        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio.Nativni)
+        else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
         {
             dugme_settings.transform.localPosition = new Vector3(2.417109f, 3.9f, dugme_settings.transform.localPosition.z);
         }

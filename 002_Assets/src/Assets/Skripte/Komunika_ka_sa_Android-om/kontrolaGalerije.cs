@@ -2,7 +2,7 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Komunikacija;
+using static Komunikacija;
 using Zvuci;
 using UnityEngine.SceneManagement;
 
@@ -229,7 +229,7 @@ public class kontrolaGalerije : MonoBehaviour
 
     private void IskljuciGaleriju()
     {
-        if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.SnimljenaSlika)
+        if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
         {
             Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_share_a_u_kameru;
             Podesavanja.trenutnoStanjeAplikacije = Podesavanja.StanjeAplikacije.Kamera;
@@ -258,7 +258,7 @@ public class kontrolaGalerije : MonoBehaviour
 
     private void UkljucujeGaleriju()
     {
-        if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.SnimljenaSlika)
+        if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
             for (int i = 0; i < objekti_koji_treba_da_se_ukljuce_ulaz_iz_kamere.Length; i++)
                 objekti_koji_treba_da_se_ukljuce_ulaz_iz_kamere[i].SetActive(false);
         else

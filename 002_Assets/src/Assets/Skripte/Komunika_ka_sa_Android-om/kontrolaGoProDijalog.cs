@@ -1,5 +1,5 @@
 using UnityEngine;
-using Komunikacija;
+using static Komunikacija;
 using Zvuci;
 
 public class kontrolaGoProDijalog : MonoBehaviour {

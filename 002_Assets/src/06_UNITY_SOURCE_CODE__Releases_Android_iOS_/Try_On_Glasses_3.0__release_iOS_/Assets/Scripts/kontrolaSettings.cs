@@ -1,7 +1,7 @@
 using UnityEngine;
 using Zvuci;
 using UnityEngine.SceneManagement;
-using Komunikacija;
+using static Komunikacija;
 
 public class kontrolaSettings : MonoBehaviour
 {
@@ -65,7 +65,7 @@ public class kontrolaSettings : MonoBehaviour
 
     void IskljuciSettings()
     {
-        if (Podesavanja.myUlazUSettings == Podesavanja.MyUlazUSettings.Kamera)
+        if (Podesavanja.myUlazUSettings == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
         {
 
 
@@ -95,7 +95,7 @@ public class kontrolaSettings : MonoBehaviour
 
     void UkljucujeSettings()
     {
-        if (Podesavanja.myUlazUSettings == Podesavanja.MyUlazUSettings.Kamera)
+        if (Podesavanja.myUlazUSettings == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
         {
             for (int i = 0; i < objekti_koji_treba_da_se_ukljuce_ulaz_iz_kamere.Length; i++)
             {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Zvuci;
-using Komunikacija;
+using static Komunikacija;
 
 public class kontrolaShareMenija : MonoBehaviour
 {
@@ -183,6 +183,71 @@ public class kontrolaShareMenija : MonoBehaviour
             for (int i = 0; i < Varijante_Za_Drugi_Red_3_4.Length; i++)
             {
                 Varijante_Za_Drugi_Red_3_4[i].SetActive(false);
+            }
+        }
+    }
+
+    Transform temp_transform;
+
+    string[] paketi_prvog_reda = new string[] { string.Empty, "com.instagram.android", "com.facebook.katana", "com.twitter.android", "com.sina.weibo", "com.tencent.mm", "com.vkontakte.android", "ru.ok.android", string.Empty };
+
+    bool Dugme_Prvog_Reda(Transform dugme)
+    {
+        GameObject[][] varijante = { Varijante_Za_Prvi_Red_9_16, Varijante_Za_Prvi_Red_9_15, Varijante_Za_Prvi_Red_10_16, Varijante_Za_Prvi_Red_10_15, Varijante_Za_Prvi_Red_3_4 };
+        for (int i = 0; i < varijante.Length; i++)
+        {
+            if (dugme.parent != null && System.Array.IndexOf(varijante[i], dugme.parent.gameObject) >= 0)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    void Kliknuto_Dugme(int indeks_dugmeta)
+    {
+        Podesavanja.Vrsta_Dugmeta_Prvi_Red[] dugmici = { Podesavanja.Dugme_Prvi_Red_1, Podesavanja.Dugme_Prvi_Red_2, Podesavanja.Dugme_Prvi_Red_3, Podesavanja.Dugme_Prvi_Red_4 };
+
+        mZvuci.Pusti_Zvuk_0();
+
+        if (dugmici[indeks_dugmeta] == Podesavanja.Vrsta_Dugmeta_Prvi_Red.Save)
+        {
+            Sistem.kontrola_share_menija.GetComponent<kontrolaGalerije>().Zapamti_Sliku();
+        }
+        else if (dugmici[indeks_dugmeta] != Podesavanja.Vrsta_Dugmeta_Prvi_Red.none)
+        {
+            Sistem.kontrola_share_menija.GetComponent<kontrolaGalerije>().Shareuj_Sliku(paketi_prvog_reda[(int)dugmici[indeks_dugmeta]]);
+        }
+    }
+
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit raycastHit;
+
+            temp_transform = null;
+            if (Physics.Raycast(ray, out raycastHit) && Dugme_Prvog_Reda(raycastHit.transform))
+            {
+                temp_transform = raycastHit.transform;
+            }
+        }
+
+        if (Input.GetMouseButtonUp(0) && temp_transform != null)
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit raycastHit;
+
+            if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform == temp_transform)
+            {
+                for (int i = 0; i < temp_transform.parent.childCount; i++)
+                {
+                    if (temp_transform == temp_transform.parent.GetChild(i))
+                    {
+                        Kliknuto_Dugme(i);
+                    }
+                }
             }
         }
     }

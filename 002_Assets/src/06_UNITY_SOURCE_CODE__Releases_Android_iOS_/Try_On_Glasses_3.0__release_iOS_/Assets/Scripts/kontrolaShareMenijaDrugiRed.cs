@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using ArabicSupport;
 using Zvuci;
-using  Komunikacija;
+using  static Komunikacija;
 
 public class kontrolaShareMenijaDrugiRed : MonoBehaviour
 {

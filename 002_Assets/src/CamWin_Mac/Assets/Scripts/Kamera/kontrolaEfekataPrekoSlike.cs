@@ -25,7 +25,7 @@ public class kontrolaEfekataPrekoSlike : MonoBehaviour
         }
         else
         {
-            if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._4_3)
+            if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
             {
                 transform.localScale = new Vector3(5.65f * Podesavanja.skala_slike_koef.x, 5.65f * Podesavanja.skala_slike_koef.y, 0.1f);
                 transform.localPosition = new Vector3(0, 1.48f, 70.4f);
