@@ -26,16 +26,7 @@ public static class Program
             Console.Error.WriteLine("Usage: primer [--screen WxH] [--data DIR] < commands");
             return 2;
         }
-        podaci = Path.GetFullPath(podaci);
-        Directory.CreateDirectory(podaci);
-        Application.persistentDataPath = podaci;
-        Screen.width = sirina; Screen.height = visina;
-        Domacin.Resetuj(); // resets the screen too
-        Screen.width = sirina; Screen.height = visina;
-        NoviFajlovi(false);
-        Scena.Napravi();
-        Frejmovi(5);
-        NoviFajlovi();
+        Pokreni(podaci, sirina, visina);
 
         string linija;
         while ((linija = Console.In.ReadLine()) != null)
@@ -45,6 +36,21 @@ public static class Program
             if (!Komanda(linija)) break;
         }
         return 0;
+    }
+
+    // Starts the app on a screen of that size with that data folder (persistentDataPath).
+    public static void Pokreni(string folder, int sirina, int visina)
+    {
+        podaci = Path.GetFullPath(folder);
+        Directory.CreateDirectory(podaci);
+        Application.persistentDataPath = podaci;
+        Domacin.Resetuj();
+        Screen.width = sirina; Screen.height = visina;
+        poznati.Clear();
+        NoviFajlovi(false);
+        Scena.Napravi();
+        Frejmovi(5);
+        NoviFajlovi();
     }
 
     // Runs one command (echoed as "> ..."), then 3 frames, then prints new files; false on quit.
