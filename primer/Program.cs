@@ -124,7 +124,7 @@ public static class Program
         return null;
     }
 
-    // Every camera would go here (Camera.allCameras), but the stand-in has no list yet: the main one only.
+    // Every enabled camera: the main one, the effect camera and the HUD cameras.
     static Camera[] Kamere() => Camera.allCameras;
 
     static Touch Prst(int id, Vector2 mesto, Vector2 pomak, TouchPhase faza) =>
