@@ -265,8 +265,9 @@ namespace UnityEngine
         {
             foreach (var b in Ponasanja())
                 if (b is MonoBehaviour && !b.pokrenut && b.budan && Radi(b)) { b.pokrenut = true; Poruka(b, "Start"); }
-            foreach (var b in Ponasanja())
-                if (b is MonoBehaviour && b.pokrenut && Radi(b)) Poruka(b, "Update");
+            // as Unity: a behaviour enabled during this frame's Updates gets its first Update next frame
+            foreach (var b in Ponasanja().Where(b => b is MonoBehaviour && b.pokrenut && Radi(b)).ToList())
+                if (Radi(b)) Poruka(b, "Update");
             foreach (var b in Ponasanja())
                 if (b is Animator a && Radi(a)) a.Tik(Time.deltaTime);
 

@@ -210,8 +210,8 @@ namespace UnityEngine
             float pre = vremeKlipa;
             vremeKlipa += dt * speed;
             // Event times vremeDogadjaja + k*duzina (k >= 0) that fall in [pre, vremeKlipa).
-            int od = Math.Max(0, (int)Math.Ceiling((pre - vremeDogadjaja) / duzina - 1e-6));
-            int puta = (int)Math.Ceiling((vremeKlipa - vremeDogadjaja) / duzina - 1e-6) - od;
+            int od = Math.Max(0, (int)Math.Ceiling((pre - vremeDogadjaja) / duzina + 1e-6));
+            int puta = (int)Math.Ceiling((vremeKlipa - vremeDogadjaja) / duzina + 1e-6) - od;
             for (int i = 0; i < puta && Radi(); i++) gameObject.SendMessage(metod);
             if (vremeKlipa >= duzina) vremeKlipa %= duzina;
         }
