@@ -180,6 +180,7 @@ public class SlikaTestovi
         app.K("tap screenshot_dugme", "wait 2");
         Assert.Equal(2, app.Fotografije().Length);
         int prva = kg.mat_slike.mainTexture.width;
+        Assert.Equal(1080, prva); // the newest photo first
         app.K("tap dugme_sledeca_slika", "wait 1");
         Assert.NotEqual(prva, kg.mat_slike.mainTexture.width);
         app.K("tap dugme_prethodna_slika", "wait 1");

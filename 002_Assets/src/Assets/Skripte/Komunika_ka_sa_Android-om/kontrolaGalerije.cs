@@ -215,6 +215,7 @@ public class kontrolaGalerije : MonoBehaviour
                 fajlovi_.Add(lista_fajlova_U_Folderu[i]);
             }
         }
+        fajlovi_.Sort(System.StringComparer.Ordinal);
     }
 
     private void OnApplicationPause(bool paused)
