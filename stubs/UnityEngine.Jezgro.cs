@@ -66,8 +66,6 @@ namespace UnityEngine
             foreach (var c in komponente) if (!c.unisten && c is T t) return t;
             return default;
         }
-        public Component GetComponent(Type type) => komponente.FirstOrDefault(c => !c.unisten && type.IsInstanceOfType(c));
-        public T[] GetComponents<T>() => komponente.Where(c => !c.unisten).OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
@@ -168,8 +166,6 @@ namespace UnityEngine
             return Domacin.PokreniKorutinu(this, r, methodName);
         }
         public void StopCoroutine(string methodName) => Zaustavi(k => k.ime == methodName);
-        public void StopCoroutine(IEnumerator routine) => Zaustavi(k => k.koren == routine);
-        public void StopCoroutine(Coroutine routine) => Zaustavi(k => k == routine);
         public void StopAllCoroutines() => Zaustavi(k => true);
         void Zaustavi(Func<Coroutine, bool> koja)
         {
@@ -185,7 +181,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour vlasnik;
         internal string ime;
-        internal IEnumerator koren;
         internal readonly Stack<IEnumerator> stek = new Stack<IEnumerator>();
         internal object cekanje;
         internal int frejm;
@@ -469,7 +464,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var k = new Coroutine { vlasnik = mb, ime = ime, koren = r };
+            var k = new Coroutine { vlasnik = mb, ime = ime };
             k.stek.Push(r);
             korutine.Add(k);
             Nastavi(k);

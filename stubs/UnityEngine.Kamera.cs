@@ -11,8 +11,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
 
         public static Camera main
         {
@@ -97,7 +95,7 @@ namespace UnityEngine
                         || !Ploca(p.z, d.z, min.z, max.z, ref od, ref doo)) continue;
                     if (od < 0 || od > maxDistance || od >= najblize) continue;
                     najblize = (float)od;
-                    hitInfo = new RaycastHit { collider = b, point = ray.GetPoint((float)od), distance = (float)od };
+                    hitInfo = new RaycastHit { collider = b };
                 }
             }
             return hitInfo.collider != null;
@@ -113,7 +111,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
@@ -121,10 +119,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public Touch(Vector2 position, TouchPhase phase, int fingerId = 0)
-        {
-            this.position = position; this.phase = phase; this.fingerId = fingerId; deltaPosition = Vector2.zero;
-        }
     }
 
     public enum KeyCode
@@ -145,16 +139,13 @@ namespace UnityEngine
 
         public static Vector3 mousePosition => mis;
         public static bool GetMouseButtonDown(int button) => Faza(button, TouchPhase.Began);
-        public static bool GetMouseButton(int button) => Faza(button, TouchPhase.Began) || Faza(button, TouchPhase.Moved) || Faza(button, TouchPhase.Stationary);
         public static bool GetMouseButtonUp(int button) => Faza(button, TouchPhase.Ended);
         static bool Faza(int button, TouchPhase f) => button == 0 && dodiri.Length > 0 && dodiri[0].phase == f;
 
         public static int touchCount => dodiri.Length;
         public static Touch GetTouch(int index) => dodiri[index];
-        public static Touch[] touches => (Touch[])dodiri.Clone();
 
         public static bool GetKey(KeyCode key) => tasteri.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => tasteri.Contains(key);
         public static bool GetKeyUp(KeyCode key) => tasteri.Contains(key);
     }
 
@@ -168,7 +159,6 @@ namespace UnityEngine
     {
         public static float time => (float)Domacin.vreme;
         public static float deltaTime => Domacin.Korak * timeScale;
-        public static float realtimeSinceStartup => (float)Domacin.vreme;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount => Domacin.frejm;
     }

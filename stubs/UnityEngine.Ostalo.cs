@@ -53,27 +53,21 @@ namespace UnityEngine
         static string Procitaj(string key, string tip) => Sve().TryGetValue(key, out var v) && v.tip == tip ? v.vrednost : null;
 
         public static void SetInt(string key, int value) => Postavi(key, "int", value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Postavi(key, "float", value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Postavi(key, "string", value ?? "");
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) =>
             int.TryParse(Procitaj(key, "int"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var i) ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            float.TryParse(Procitaj(key, "float"), NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Procitaj(key, "string") ?? defaultValue;
         public static bool HasKey(string key) => Sve().ContainsKey(key);
         public static void DeleteKey(string key) { if (Sve().Remove(key)) Upisi(); }
-        public static void DeleteAll() { Sve().Clear(); Upisi(); }
         public static void Save() { }
     }
 
     public class TextAsset : Object
     {
         public string text { get; }
-        public byte[] bytes { get; }
-        public TextAsset(string text) { this.text = text; bytes = Encoding.UTF8.GetBytes(text); }
-        internal TextAsset(byte[] bytes) { this.bytes = bytes; text = Encoding.UTF8.GetString(bytes); }
+        internal TextAsset(byte[] bytes) { text = Encoding.UTF8.GetString(bytes); }
         public override string ToString() => text;
     }
 
@@ -89,11 +83,10 @@ namespace UnityEngine
             }
             return null;
         }
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
     public static class Application
     {
@@ -104,7 +97,6 @@ namespace UnityEngine
             set => podaci = value;
         }
         public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static bool isEditor => false;
         public static int loadedLevel => 0;
         public static int targetFrameRate { get; set; } = -1;
         public static void OpenURL(string url) => Domacin.Ispis("OpenURL: " + url);
@@ -120,7 +112,6 @@ namespace UnityEngine
     {
         static string Tekst(object o) => o == null ? "Null" : Convert.ToString(o, CultureInfo.InvariantCulture);
         public static void Log(object message) => Domacin.Ispis(Tekst(message));
-        public static void LogWarning(object message) => Domacin.Ispis(Tekst(message));
         public static void LogError(object message) => Domacin.Ispis(Tekst(message));
         public static void LogException(Exception exception) => Domacin.Ispis(exception.ToString());
     }
@@ -147,9 +138,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled { get; set; } = true;
         public Material material { get; set; }
-        public Material sharedMaterial { get => material; set => material = value; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
     }
@@ -162,7 +151,6 @@ namespace UnityEngine
 
     public sealed class Font : Object
     {
-        public Font() { }
         public Font(string name) { this.name = name; }
         // Plain and deterministic: every character is as wide as the size (14 when the size is 0).
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size)
@@ -181,18 +169,12 @@ namespace UnityEngine
         public string text { get; set; } = "";
         public Font font { get; set; }
         public float lineSpacing { get; set; } = 1f;
-        public Color color { get; set; } = Color.white;
-        public float characterSize { get; set; } = 1f;
-        public int fontSize { get; set; }
     }
 
     public sealed class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bulovi = new Dictionary<string, bool>();
         public float speed { get; set; } = 1f;
-        public void SetBool(string name, bool value) => bulovi[name] = value;
-        public bool GetBool(string name) => bulovi.TryGetValue(name, out var b) && b;
-        public void Play(string stateName) { }
+        public void SetBool(string name, bool value) { }
         public void Play(string stateName, int layer, float normalizedTime) { }
         public void StopPlayback() { }
 
@@ -220,24 +202,16 @@ namespace UnityEngine
 
     public sealed class Animation : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public bool Play(string animation) => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public bool Play(string animation) => true;
+        public void Stop() { }
     }
-
-    public sealed class AudioClip : Object { }
 
     public sealed class AudioSource : Behaviour
     {
-        public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public bool isPlaying { get; private set; }
         public void Play()
         {
-            isPlaying = true;
             if (AudioListener.volume > 0) Domacin.Ispis("Zvuk: " + gameObject.name);
         }
-        public void Stop() => isPlaying = false;
     }
 
     public static class AudioListener

@@ -6,9 +6,8 @@ using StbImageWriteSharp;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { ARGB32 = 5, RGB24 = 3, RGBA32 = 4, PVRTC_RGBA2 = 31 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
+    public enum TextureFormat { ARGB32 = 5, RGB24 = 3, PVRTC_RGBA2 = 31 }
+    public enum FilterMode { Point, Bilinear }
 
     // Pixels in rows from the bottom (Unity's origin at the bottom left); a texture without pixels reads as opaque mid-grey.
     public class Texture : Object
@@ -22,7 +21,6 @@ namespace UnityEngine
         public int width => s;
         public int height => v;
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
         internal Color Piksel(int x, int y) => pikseli == null ? Siva : pikseli[Math.Clamp(y, 0, v - 1) * s + Math.Clamp(x, 0, s - 1)];
     }
 
@@ -32,7 +30,6 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : base(width, height) { }
 
         public Color GetPixel(int x, int y) => Piksel(x, y);
-        public Color[] GetPixels() => (Color[])pikseli.Clone();
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
         {
             var r = new Color[blockWidth * blockHeight];
@@ -95,7 +92,6 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
         public RenderTexture(int width, int height, int depth) : base(width, height) { }
         public static RenderTexture GetTemporary(int width, int height) => new RenderTexture(width, height, 0);
-        public static void ReleaseTemporary(RenderTexture temp) { }
     }
 
     public static class Graphics
@@ -112,7 +108,6 @@ namespace UnityEngine
     // Renderer stand-in: at the end of the frame, a plain PNG of the screen's size times superSize in one mid-grey.
     public static class ScreenCapture
     {
-        public static void CaptureScreenshot(string filename) => CaptureScreenshot(filename, 1);
         public static void CaptureScreenshot(string filename, int superSize)
         {
             string koren = Application.persistentDataPath;
@@ -133,15 +128,13 @@ namespace UnityEngine
     public sealed class WWW
     {
         public byte[] bytes { get; }
-        public string error { get; }
         public bool isDone => true;
         public WWW(string url)
         {
-            if (!url.StartsWith("file://")) { error = "No network here: " + url; return; }
+            if (!url.StartsWith("file://")) return;
             try { bytes = File.ReadAllBytes(url.Substring(7)); }
-            catch (Exception e) { error = e.Message; }
+            catch (Exception) { }
         }
-        public Texture2D texture { get { var t = new Texture2D(2, 2); LoadImageIntoTexture(t); return t; } }
         public void LoadImageIntoTexture(Texture2D texture) { if (bytes != null) texture.LoadImage(bytes); }
     }
 
@@ -168,23 +161,18 @@ namespace UnityEngine
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight) : this(deviceName) { }
         public bool isPlaying => pustana;
         public int videoRotationAngle => 0;
-        public bool videoVerticallyMirrored => false;
         public void Play() { pustana = true; s = 1280; v = 720; }
         public void Stop() => pustana = false;
     }
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite();
     }
 
     public class Material : Object
     {
         public Texture mainTexture { get; set; }
-        public Color color { get; set; } = Color.white;
         public Material() { }
-        public Material(Material source) { mainTexture = source.mainTexture; color = source.color; name = source.name; }
     }
 }

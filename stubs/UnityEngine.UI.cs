@@ -53,7 +53,6 @@ namespace UnityEngine.UI
 {
     public abstract class Graphic : Behaviour
     {
-        public Color color { get; set; } = Color.white;
         public RectTransform rectTransform => transform as RectTransform;
         public Canvas canvas
         {
@@ -80,7 +79,6 @@ namespace UnityEngine.UI
     public sealed class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
     }
 }
 
