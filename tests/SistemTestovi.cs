@@ -134,16 +134,16 @@ public class SistemTestovi
         Assert.False(Aktivan("NativeAdPanel"));
     }
 
-    // Rule: a bought app makes no ad calls.
-    [Theory]
-    [InlineData(0, true)]
-    [InlineData(1, false)]
-    public void Reklame_Samo_Bez_Kupovine(int kupljeno, bool poziva)
+    // Rule: once bought (the test's own Kupljeno), no ad call and no bubble ad when the continue screen closes.
+    [Fact]
+    public void Kupljeno_Zaustavlja_Reklame()
     {
-        new Aplikacija();
-        PlayerPrefs.SetInt("kupljeno_pro", kupljeno);
-        Komunikacija.Sistem.Reklame(2);
-        Assert.Equal(poziva, Pozvan("Reklame(2)"));
+        var app = new Aplikacija();
+        Komunikacija.Sistem.Kupljeno("");
+        app.K("ad Naslov|Telo|Instaliraj|" + Png(app.Podaci, "oglas.png", 8, 8), "send ContinueEkran ImaInterstitialPocetak nema", "wait 0.2");
+        Assert.False(Aktivan("NativeAdPanel"));
+        Komunikacija.Sistem.Reklame(3);
+        Assert.False(Pozvan("Reklame(3)"));
     }
 
     // Job 17
