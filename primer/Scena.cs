@@ -508,6 +508,7 @@ public static class Scena
         ni_dijalog.SetActive(false);
         nic.dijalozi = new[] { ni_dijalog };
         Dugme("NativeAd_Close", ni_dijalog.transform, 2.5f, 4.75f, 0.4f, 0.3f);
+        nic.adchoicesDugme = Objekat("adchoicesDugme", ni_dijalog.transform, 2.5f, 4.4f);
         // platno u pikselima (1 jedinica = 100 piksela), kao world-space Canvas
         GameObject ni_platno = new GameObject("Canvas", typeof(RectTransform));
         ni_platno.transform.SetParent(ni_dijalog.transform, false);

@@ -171,12 +171,18 @@ public class SistemTestovi
         Assert.Equal("Naslov", Nadji<Text>("nativeAd_headline_tekst").text);
         Assert.Equal("Telo", Nadji<Text>("nativeAd_description_tekst").text);
         Assert.Equal("Instaliraj", Nadji<Text>("InstallDugme_tekst").text);
+        Assert.True(app.Ispisao("PROSO REGISTRACIJU NATIVE INTERSTITIAL"));
+        Assert.Equal(40, Nadji<Image>("nativeAd_icon_slika").sprite.texture.width);
+        Assert.Equal(new Vector2(923.4f, 461), Nadji<RectTransform>("nativeAd_LargeImage_slika").sizeDelta);
 
         app.K("tap NativeAd_Close");
         Assert.False(Aktivan("NativeInterstitialDijalog"));
         Assert.Equal(1, GoogleMobileAds.Api.OglasnaMreza.BrojZahteva);
 
-        app.K("ad A|B|C|" + slika, "send Komunikacija PustiNativeInterstitial x", "tap InstallDugme");
+        app.K("ad A|B|C|" + Png(app.Podaci, "oglas2.png", 10, 10), "send Komunikacija PustiNativeInterstitial x");
+        Assert.Equal(10, Nadji<Image>("nativeAd_LargeImage_slika").sprite.texture.height);
+        Assert.Equal(new Vector2(513, 513), Nadji<RectTransform>("nativeAd_LargeImage_slika").sizeDelta);
+        app.K("tap InstallDugme");
         Assert.True(Aktivan("NativeInterstitialDijalog"));
         app.K("wait 0.5");
         Assert.False(Aktivan("NativeInterstitialDijalog"));

@@ -17,6 +17,7 @@ public class NativeInterstitialController : MonoBehaviour {
 	public Text titleTXT;
 	public Text descriptionTXT;
 	public Image ctaButton;
+	public GameObject adchoicesDugme;
 
 
 	public GameObject[] dijalozi;
@@ -63,27 +64,15 @@ public class NativeInterstitialController : MonoBehaviour {
 
 
 
-		byte[] pomIkonica;
-		
-		string putanjaDologo = Komunikacija.putanjaDoLogoaInterstitial;
-		
-		if(File.Exists(putanjaDologo)){
-			pomIkonica = File.ReadAllBytes(putanjaDologo);
-			
-			Texture2D tex= new Texture2D(2, 2, TextureFormat.PVRTC_RGBA2, false);
-			tex.LoadImage(pomIkonica);
+		if(Komunikacija.Sistem.logoNativeInterstitialFullscreen){
+			Texture2D tex= Komunikacija.Sistem.logoNativeInterstitialFullscreen;
 			
 			slikaNative.sprite = Sprite.Create(tex, new Rect(0.0f, 0.0f, tex.width, tex.height), new Vector2(0.5f, 0.5f));
 		}
 		
-		string putanjaDoBigImageInterstitial = Komunikacija.putanjaDoBigImageInterstitial;
-		
-		if(File.Exists(putanjaDoBigImageInterstitial)){
+		if(Komunikacija.Sistem.textureNativeInterstitialFullscreen){
 			
-			pomIkonica = File.ReadAllBytes(putanjaDoBigImageInterstitial);
-			
-			Texture2D tex= new Texture2D(2, 2, TextureFormat.PVRTC_RGBA2, false);
-			tex.LoadImage(pomIkonica);
+			Texture2D tex= Komunikacija.Sistem.textureNativeInterstitialFullscreen;
 
 			float manjiOdnos = 1.8f;
 
@@ -102,6 +91,8 @@ public class NativeInterstitialController : MonoBehaviour {
 				slikaBigNative.GetComponent<RectTransform>().sizeDelta = new Vector2(923.4f, novaVisina);
 			}
 		}
+
+		Komunikacija.Sistem.RegisterAssetsNativeInterstitialFullscreen(ctaButton.gameObject, slikaNative.gameObject, titleTXT.gameObject, descriptionTXT.gameObject, slikaBigNative.gameObject, adchoicesDugme);
 
 		DodajKolajdere();
 	}
