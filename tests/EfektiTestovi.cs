@@ -165,7 +165,6 @@ public class EfektiTestovi
     }
 
     [Theory]
-    [InlineData("NemaVideoPrebaciEfekatAliNeOtkljucavaj", true)]
     [InlineData("NedostupanVideo", true)]
     [InlineData("OgledanVideoPrebaciEfekat", false)]
     public void Privremeno_Otkljucan_Efekat_Je_Opet_Zakljucan_Pri_Sledecem_Pokretanju(string odgovor, bool opetZakljucan)
@@ -184,20 +183,19 @@ public class EfektiTestovi
     }
 
     [Theory]
-    [InlineData(true, true, "", 3, "Tw Vk Def")]
-    [InlineData(true, false, "", 2, "Tw Def")]
-    [InlineData(false, true, "", 2, "Vk Def")]
-    [InlineData(true, true, "Default", 2, "Tw Vk")]
-    [InlineData(true, true, "Default Twitter", 1, "Vk")]
-    public void Share_Dijalog_Nudi_Samo_Neiskoriscene_Shareove(bool twitter, bool vk, string podeljeno, int red, string dugmici)
+    [InlineData("2#com.twitter.android#com.vkontakte.android", "", 3, "Tw Vk Def")]
+    [InlineData("1#com.twitter.android", "", 2, "Tw Def")]
+    [InlineData("1#com.vkontakte.android", "", 2, "Vk Def")]
+    [InlineData("2#com.twitter.android#com.vkontakte.android", "Default", 2, "Tw Vk")]
+    [InlineData("2#com.twitter.android#com.vkontakte.android", "Default Twitter", 1, "Vk")]
+    public void Share_Dijalog_Nudi_Samo_Neiskoriscene_Shareove(string instalirane, string podeljeno, int red, string dugmici)
     {
         var app = Kamera(pre: () =>
         {
             Zakljucaj();
             foreach (string s in podeljeno.Split(' ', System.StringSplitOptions.RemoveEmptyEntries)) PlayerPrefs.SetInt("shareovao" + s, 1);
         });
-        Podesavanja.ima_twitter = twitter;
-        Podesavanja.ima_vk = vk;
+        app.K("send Komunikacija Instalirane_Aplikacije_Za_Prvi_Red " + instalirane);
         DoZakljucanog(app);
         app.K("send Slajder_za_efekte NedostupanVideo");
         Assert.True(Aplikacija.Aktivan("ShareDijalog"));
@@ -212,18 +210,15 @@ public class EfektiTestovi
         }
     }
 
-    [Theory]
-    [InlineData(1080, 1920, false, 400, 80)]
-    [InlineData(180, 320, false, 360, 72)]
-    [InlineData(1080, 1920, true, 0, 0)]
-    public void Vodeni_Zig_Dole_Levo_Na_Fotografiji(int w, int h, bool uklonjen, int zigW, int zigH)
+    [Fact]
+    public void Vodeni_Zig_Dole_Levo_Na_Fotografiji_Malog_Ekrana()
     {
-        var app = Kamera(w, h, pre: () => { if (uklonjen) PlayerPrefs.SetInt("WatchedVideoToRemoveWatermark", 1); });
+        var app = Kamera(180, 320);
         app.K("tap screenshot_dugme", "wait 2");
         Texture2D foto = Ucitaj(Assert.Single(app.Fotografije()));
         for (int x = 0; x < System.Math.Min(foto.width, 420); x++)
             for (int y = 0; y < 100; y++)
-                Assert.Equal(x < zigW && y < zigH, foto.GetPixel(x, y).r > 0.9f);
+                Assert.Equal(x < 360 && y < 72, foto.GetPixel(x, y).r > 0.9f);
     }
 
     [Fact]

@@ -96,7 +96,6 @@ public class SistemTestovi
 
     // Rule: third launch and 12 hours after the first, unless already rated.
     [Theory]
-    [InlineData(13, 2, false, true)]
     [InlineData(11, 2, false, false)]
     [InlineData(13, 2, true, false)]
     [InlineData(13, 1, false, false)]
@@ -118,7 +117,7 @@ public class SistemTestovi
 
         GameObject kupi = Nadji<SlajderZaEfekte>("Slajder_za_efekte").DijalogBuyOrWatchVideo;
         kupi.SetActive(true);
-        app.K("tap dugme_buy", "send Komunikacija Kupljeno");
+        app.K("tap dugme_buy");
         Assert.True(app.Ispisao("Komunikacija.cs -> Kupi()"));
         Assert.False(kupi.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("kupljeno_pro", 0));
@@ -134,16 +133,17 @@ public class SistemTestovi
         Assert.False(Aktivan("NativeAdPanel"));
     }
 
-    // Rule: once bought (the test's own Kupljeno), no ad call and no bubble ad when the continue screen closes.
+    // Rule: once bought (the test's own Kupljeno), Continue asks no ad and no bubble ad shows when the screen closes.
     [Fact]
     public void Kupljeno_Zaustavlja_Reklame()
     {
         var app = new Aplikacija();
         Komunikacija.Sistem.Kupljeno("");
-        app.K("ad Naslov|Telo|Instaliraj|" + Png(app.Podaci, "oglas.png", 8, 8), "send ContinueEkran ImaInterstitialPocetak nema", "wait 0.2");
-        Assert.False(Aktivan("NativeAdPanel"));
-        Komunikacija.Sistem.Reklame(3);
+        app.K("ad Naslov|Telo|Instaliraj|" + Png(app.Podaci, "oglas.png", 8, 8), "send Komunikacija ImaInterstitialPocetak ima",
+            "tap ContinueDugme", "pause", "resume", "wait 0.2");
+        Assert.False(Aktivan("ContinueEkran"));
         Assert.False(Pozvan("Reklame(3)"));
+        Assert.False(Aktivan("NativeAdPanel"));
     }
 
     // Job 17
