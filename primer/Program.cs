@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.UI;
 using static UnityEngine.Domacin;
 
 public static class Program
@@ -86,6 +87,7 @@ public static class Program
                 case "resume": Domacin.Pauza(false); break;
                 case "state":
                     Ispis("Active: " + string.Join(", ", Scena.Ekrani.Where(e => GameObject.Find(e) != null)));
+                    Prikaz();
                     break;
                 default: Ispis("Unknown command: " + linija); break;
             }
@@ -112,9 +114,8 @@ public static class Program
         foreach (Camera k in Kamere())
         {
             if (k == null || !k.enabled || !k.gameObject.activeInHierarchy) continue;
+            if (!UVidu(k, centar)) continue;
             Vector3 t = k.WorldToScreenPoint(centar);
-            Rect r = k.pixelRect;
-            if (t.x < r.x || t.y < r.y || t.x > r.x + r.width || t.y > r.y + r.height) continue;
             t.z = 0;
             RaycastHit pogodak;
             if (Physics.Raycast(k.ScreenPointToRay(t), out pogodak) && pogodak.transform == go.transform)
@@ -122,6 +123,46 @@ public static class Program
         }
         Ispis("Not visible: " + ime);
         return null;
+    }
+
+    static bool UVidu(Camera k, Vector3 tacka)
+    {
+        Vector3 t = k.WorldToScreenPoint(tacka);
+        Rect r = k.pixelRect;
+        return t.x >= r.x && t.y >= r.y && t.x <= r.x + r.width && t.y <= r.y + r.height;
+    }
+
+    // What the screen shows: each active label in an enabled camera's view (name, text, font), the effect
+    // camera's LUT and vignette, the camera device that plays.
+    static void Prikaz()
+    {
+        Camera[] kamere = Kamere().Where(k => k != null && k.enabled && k.gameObject.activeInHierarchy).ToArray();
+        var uredjaji = new List<string>();
+        foreach (GameObject koren in Scena.Koreni)
+        foreach (Transform t in Scena.Svi(koren.transform))
+        {
+            if (!t.gameObject.activeInHierarchy) continue;
+            TextMesh tm = t.GetComponent<TextMesh>();
+            Text ui = t.GetComponent<Text>();
+            TMPro.TextMeshPro tmp = t.GetComponent<TMPro.TextMeshPro>();
+            Renderer r = t.GetComponent<Renderer>();
+            (string tekst, Font font) = tm != null ? (tm.text, tm.font)
+                : ui != null && ui.enabled ? (ui.text, ui.font) : tmp != null && tmp.enabled ? (tmp.text, null) : (null, null);
+            if (!string.IsNullOrEmpty(tekst) && kamere.Any(k => UVidu(k, t.position)))
+                Ispis("Label: " + t.name + " \"" + tekst + "\"" + (font != null ? " (" + font.name + ")" : ""));
+            string uredjaj = r?.material?.mainTexture is WebCamTexture w && w.isPlaying ? w.deviceName + " (" + koren.name + ")" : null;
+            if (uredjaj != null && !uredjaji.Contains(uredjaj)) uredjaji.Add(uredjaj);
+        }
+        GameObject efekat = GameObject.Find("kamera_sa_efektom");
+        AmplifyColorEffect lut = efekat == null ? null : efekat.GetComponent<AmplifyColorEffect>();
+        if (lut != null && lut.enabled)
+        {
+            Ispis("LUT: " + (lut.LutTexture != null ? lut.LutTexture.name : "none"));
+            GameObject vinjete = GameObject.Find("Vinjete");
+            var vinjeta = vinjete == null ? null : Scena.Svi(vinjete.transform).Skip(1).FirstOrDefault(v => v.gameObject.activeInHierarchy);
+            Ispis("Vignette: " + (vinjeta != null ? vinjeta.name : "none"));
+        }
+        Ispis("Camera: " + (uredjaji.Count > 0 ? string.Join(", ", uredjaji) : "none"));
     }
 
     // Every enabled camera: the main one, the effect camera and the HUD cameras.

@@ -1,6 +1,7 @@
 // Scena: the scene skeleton that Unity would load, built in code: every object the scripts wire, index or
 // find by name, blank placeholders for the missing art, BoxColliders on buttons at distinct places.
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
@@ -14,13 +15,15 @@ public static class Scena
         "DijalogBuyOrWatchVideo", "WatchVideoToRemoveWatermarkDialog", "Dijalog_Timer", "NativeAdPanel",
         "NativeInterstitialDijalog" };
 
+    // koreni scene, redom kojim su napravljeni (state ih obilazi)
+    public static List<GameObject> Koreni = new List<GameObject>();
     static List<Spisak_Tekstova.Tekstovi> natpisi;
     static Font normalanFont;
 
     static GameObject Objekat(string ime, Transform roditelj, float x = 0, float y = 0, float z = 0)
     {
         GameObject o = new GameObject(ime);
-        if (roditelj == null) o.SetActive(false);
+        if (roditelj == null) { o.SetActive(false); Koreni.Add(o); }
         else o.transform.SetParent(roditelj, false);
         o.transform.localPosition = new Vector3(x, y, z);
         return o;
@@ -81,7 +84,7 @@ public static class Scena
         return null;
     }
 
-    static IEnumerable<Transform> Svi(Transform t)
+    public static IEnumerable<Transform> Svi(Transform t)
     {
         yield return t;
         for (int i = 0; i < t.childCount; i++) foreach (Transform d in Svi(t.GetChild(i))) yield return d;
@@ -100,6 +103,7 @@ public static class Scena
     public static void Napravi()
     {
         natpisi = new List<Spisak_Tekstova.Tekstovi>();
+        Koreni.Clear();
         normalanFont = new Font("Normalan");
 
         // ---------------- kamere ----------------
@@ -111,7 +115,8 @@ public static class Scena
         Material slika_mat = Materijal(slika_prava);
         GameObject vinjete_roditelj = Objekat("Vinjete", efekat_kamera.transform, 0, 0, 0.5f);
         GameObject[] vinjete = new GameObject[30];
-        for (int i = 0; i < vinjete.Length; i++) vinjete[i] = Objekat("Vinjeta_" + i, vinjete_roditelj.transform);
+        for (int i = 0; i < vinjete.Length; i++) (vinjete[i] = Objekat("Vinjeta_" + i, vinjete_roditelj.transform)).SetActive(false);
+        vinjete_roditelj.SetActive(false);
         Texture[] filteri = new Texture[32];
         for (int i = 0; i < filteri.Length; i++) filteri[i] = Tekstura("LUT_" + i, 4, 4, new Color(i / 31f, i / 31f, i / 31f, 1f));
 
@@ -293,7 +298,10 @@ public static class Scena
         GameObject slajder = Objekat("Slajder_za_efekte", null);
         SlajderZaEfekte sze = slajder.AddComponent<SlajderZaEfekte>();
         GameObject traka = Objekat("Parent_za_dugmice", slajder.transform);
-        traka.AddComponent<kontrolerPoredjajEfekte>();
+        kontrolerPoredjajEfekte poredjaj = traka.AddComponent<kontrolerPoredjajEfekte>();
+        // kao u sacuvanoj sceni: svako dugme vec stoji na mestu koje mu kontrolerPoredjajEfekte daje
+        Vector3[] mesta = (Vector3[])typeof(kontrolerPoredjajEfekte)
+            .GetField("niz_pozicija_efekata", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(poredjaj);
         GameObject kliker = Objekat("Slajder_I_Kliker", slajder.transform);
         Slajder_I_Kliker sik = kliker.AddComponent<Slajder_I_Kliker>();
         sik.ObjSaSkriptom = slajder.transform; sik.Parent_za_dugmice = traka.transform; sik.KameraZaRayCast = glavna;
@@ -302,6 +310,7 @@ public static class Scena
         for (int i = 0; i < Podesavanja.ukupan_broj_efekata; i++)
         {
             Transform d = Dugme("Efekat_" + (i + 1), traka.transform, 0, 0, 1.1f, 1.1f);
+            d.localPosition = mesta[poredjaj.VratiIndeksEfekta(i) - 1];
             sze.tekstovi_ispod_efekata[i] = Tekst("ime", d, 0, -0.7f);
             sze.katancici[i] = Objekat("katancic", d);
         }

@@ -175,11 +175,17 @@ public class EfektiTestovi
         Assert.False(Aplikacija.Aktivan("ShareDijalog"));
         Efekat(41, "INKWELL");
 
-        Kamera(podaci: app.Podaci);
+        var ponovo = Kamera(podaci: app.Podaci);
         Assert.Equal(opetZakljucan, Podesavanja.ZakljucaniEfekti[40]);
         Assert.Equal(opetZakljucan, Aplikacija.Nadji<SlajderZaEfekte>("Slajder_za_efekte").katancici[40].activeSelf);
         if (opetZakljucan) Efekat(1, "REDLIGHT");
-        else Efekat(41, "INKWELL");
+        else
+        {
+            Efekat(41, "INKWELL");
+            // the strip opens at the saved effect: the next slot (11) is in view at once
+            ponovo.K("tap Efekat_11");
+            Efekat(11, Podesavanja.imena_efekata_upper[10]);
+        }
     }
 
     [Theory]
