@@ -92,6 +92,8 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
         public RenderTexture(int width, int height, int depth) : base(width, height) { }
         public static RenderTexture GetTemporary(int width, int height) => new RenderTexture(width, height, 0);
+        // The stand-in keeps no pool: nothing to give back.
+        public static void ReleaseTemporary(RenderTexture temp) { }
     }
 
     public static class Graphics
@@ -118,8 +120,9 @@ namespace UnityEngine
                 var b = new byte[w * h * 4];
                 for (int i = 0; i < b.Length; i += 4) { b[i] = b[i + 1] = b[i + 2] = 128; b[i + 3] = 255; }
                 var dir = Path.GetDirectoryName(putanja);
-                if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
-                File.WriteAllBytes(putanja, Texture2D.Png(b, w, h));
+                // as Unity: a capture that can't be written is logged, the frame goes on
+                try { if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir); File.WriteAllBytes(putanja, Texture2D.Png(b, w, h)); }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { Debug.LogError("Screenshot failed: " + e.Message); return; }
                 Domacin.Ispis("Screenshot: " + putanja);
             });
         }

@@ -57,4 +57,11 @@ public class Aplikacija
     public string[] Fotografije() => Directory.GetFiles(Path.Combine(Podaci, "BlackAndWhiteCamera"), "Photo0*.png");
 
     public void Ocisti() => Ispisano.Clear();
+
+    // The shutter's screenshots of the next seconds can't be written: folders hold their names.
+    public void BlokirajSnimke()
+    {
+        for (int s = 0; s < 4; s++)
+            Directory.CreateDirectory(Path.Combine(Podaci, "BlackAndWhiteCamera", "Photo1" + DateTime.UtcNow.AddSeconds(s).ToString("yyMMddHHmmss") + ".png"));
+    }
 }

@@ -78,6 +78,14 @@ public class EfektiTestovi
         Assert.False(Aplikacija.Aktivan("HolderKamera"));
         Assert.False(Aplikacija.Aktivan("Text_Za_Timer"));
         Assert.True(app.Ispisao("Zvuk: Zvuk_okidac"));
+
+        // a screenshot that never appears: back to the live camera with its buttons, the loader off
+        app.K("tap dugme_back");
+        app.BlokirajSnimke();
+        app.K("tap screenshot_dugme", "wait 9");
+        Assert.True(Aplikacija.Aktivan("HolderKamera"));
+        Assert.True(Aplikacija.Aktivan("dugme_settings") && Aplikacija.Aktivan("switch_kamera_dugme"));
+        Assert.Equal("Android: UgasiLoader()", app.Ispisano.Last(l => l.Contains("Loader")));
     }
 
     [Fact]
@@ -230,8 +238,10 @@ public class EfektiTestovi
     [Fact]
     public void Tipka_S_Pise_Snimak_Ekrana_Tri_Puta_Veci()
     {
-        var app = new Aplikacija(180, 320).K("key S");
-        string snimak = Assert.Single(Directory.GetFiles(app.Podaci, "Screen*.png"));
-        Assert.Equal((540, 960), Velicina(snimak));
+        var app = new Aplikacija(180, 320).K("key S", "key S");
+        string[] snimci = Directory.GetFiles(app.Podaci, "Screen*.png");
+        Assert.Equal(2, snimci.Length);
+        Assert.DoesNotContain(':', Path.GetFileName(snimci[0]));
+        Assert.Equal((540, 960), Velicina(snimci[0]));
     }
 }

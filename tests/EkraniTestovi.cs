@@ -49,6 +49,7 @@ public class EkraniTestovi
     public void Continue_Ekran_Loader_Pa_Reklama()
     {
         var app = new Aplikacija().K("wait 4");
+        GameObject ekran = GameObject.Find("ContinueEkran");
         Assert.False(app.Ispisao("Android: CheckInterstitialPocetak()"));
         app.K("wait 1");
         Assert.Equal(1, app.Broj("Android: CheckInterstitialPocetak()"));
@@ -64,6 +65,15 @@ public class EkraniTestovi
         app.K("pause", "resume", "wait 1");
         Assert.False(Aplikacija.Aktivan("ContinueEkran"));
         Assert.Equal(1, app.Broj("Android: CheckInterstitialPocetak()"));
+
+        // shown again: the loader again, for its full time
+        ekran.SetActive(true);
+        app.K("wait 4");
+        Assert.True(Aplikacija.Aktivan("LoaderCeo"));
+        Assert.False(Aplikacija.Aktivan("ContinueDugme"));
+        Assert.Equal(1, app.Broj("Android: CheckInterstitialPocetak()"));
+        app.K("wait 1");
+        Assert.Equal(2, app.Broj("Android: CheckInterstitialPocetak()"));
     }
 
     // Rule: any answer but "ima" closes the continue screen; with pro bought it closes at once, no ad asked.
@@ -134,6 +144,13 @@ public class EkraniTestovi
         app.K("send Komunikacija ProsoPermisijuZaKameru", "wait 1", "tap dugme_settings");
         Assert.True(Aplikacija.Aktivan("HolderSettings"));
         Assert.False(((WebCamTexture)kk.finalalnaSlikaMat.mainTexture).isPlaying);
+
+        // a phone without a camera: the camera screen still goes back home
+        app = new Aplikacija();
+        WebCamTexture.devices = new WebCamDevice[0];
+        app.K("send ContinueEkran ImaInterstitialPocetak nema", "send Komunikacija ProsoPermisijuZaKameru", "wait 1", "tap back_dugme");
+        Assert.True(Aplikacija.Aktivan("PocetniEkran"));
+        Assert.False(Aplikacija.Aktivan("HolderKamera"));
     }
 
     // Rule: the timer button cycles off -> 3 -> 6 -> 9 -> off, shown on dugme_timer.

@@ -1,6 +1,7 @@
 // Jobs 9-13: picture from the phone, crop, photo of the picked picture, share screen, share menu;
 // rules: crop bounds (Proveri_Polozaj_i_Skalu) and the first row from Instalirane_Aplikacije_Za_Prvi_Red.
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using V = Podesavanja.Vrsta_Dugmeta_Prvi_Red;
@@ -45,8 +46,8 @@ public class SlikaTestovi
         var app = new Aplikacija().K("tap dugme_gallery");
         Assert.True(app.Ispisao("Android: TraziPermisijuZaGaleriju()"));
         Assert.False(app.Ispisao("Android: OdaberiSliku()"));
-        app.K("send Komunikacija ProsoPermisijuZaGaleriju");
-        Assert.True(app.Ispisao("Android: OdaberiSliku()"));
+        app.K("send Komunikacija ProsoPermisijuZaGaleriju", "wait 1");
+        Assert.Equal(1, app.Broj("Android: OdaberiSliku()"));
 
         app.K("pause", "resume", "wait 1");
         Assert.True(Aplikacija.Aktivan("PocetniEkran"));
@@ -136,6 +137,16 @@ public class SlikaTestovi
         Assert.Equal((1080, 540), (t.width, t.height));
         Assert.True(Aplikacija.Aktivan("Galerija"));
         Assert.False(Aplikacija.Aktivan("HolderKameraZaSliku"));
+
+        // a screenshot that never appears: the screen is usable again, the loader off, no ad flag left for a resume
+        app.K("tap dugme_back");
+        app.BlokirajSnimke();
+        app.K("tap screenshot_dugme", "wait 6");
+        Assert.True(Aplikacija.Aktivan("dugme_settings"));
+        Assert.Equal("Android: UgasiLoader()", app.Ispisano.Last(l => l.Contains("Loader")));
+        app.Ocisti();
+        app.K("pause", "resume", "wait 1");
+        Assert.False(app.Ispisao("Loader"));
     }
 
     // Job 11 branches: from the picture screen, back -> crop, camera button -> camera screen, settings -> settings.
@@ -185,6 +196,13 @@ public class SlikaTestovi
         Assert.NotEqual(prva, kg.mat_slike.mainTexture.width);
         app.K("tap dugme_prethodna_slika", "wait 1");
         Assert.Equal(prva, kg.mat_slike.mainTexture.width);
+
+        // the photos gone while away: the screen comes back without one, and a save asks nothing
+        foreach (string f in app.Fotografije()) File.Delete(f);
+        app.Ocisti();
+        app.K("pause", "resume", "wait 1", "tap PrviRed_3_dugme_1");
+        Assert.False(app.Ispisao("Exception"));
+        Assert.False(app.Ispisao("OsveziGaleriju"));
 
         app.Ocisti();
         app.K("tap dugme_home");

@@ -260,7 +260,7 @@ public class kontrolaKamere : MonoBehaviour {
                 {
                     Zvuci.mZvuci.Pusti_Zvuk_0();
                     Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_kamere_u_intent;
-                    TeksturaKamera.Stop();
+                    if (TeksturaKamera != null) TeksturaKamera.Stop();
                     StopCoroutine("GalerijaKorutina");
                     StartCoroutine("GalerijaKorutina");
                 }
@@ -319,9 +319,9 @@ public class kontrolaKamere : MonoBehaviour {
 
             yield return new WaitForEndOfFrame();
 
-            if (red_brojKamere == 0)
+            if (red_brojKamere < broj_kamera - 1)
             {
-                red_brojKamere = 1;
+                red_brojKamere++;
             }
             else
             {
@@ -392,7 +392,7 @@ public class kontrolaKamere : MonoBehaviour {
 
     void PovratakNaPocetniEkran()
     {
-        TeksturaKamera.Stop();
+        if (TeksturaKamera != null) TeksturaKamera.Stop();
 
         pocetniEkran.SetActive(true);
     }
@@ -423,6 +423,7 @@ public class kontrolaKamere : MonoBehaviour {
         catch (System.Exception e)
         {
             Debug.Log(e.ToString());
+            yield break;
         }
         while (TeksturaKamera.height < 50)
         {
@@ -512,6 +513,8 @@ public class kontrolaKamere : MonoBehaviour {
             if (vreme_izvrsavanja_a + 5f < Time.time)
             {
                 StartCoroutine(StartCamera());
+                Interfejs_Za_Slikanje.GetComponent<kontrolaInterfejsSlikanje>().Ukljuci_Dugmice_Posle_Slikanja();
+                Komunikacija.Sistem.UgasiLoader();
                 yield break;
             }
         }
@@ -626,7 +629,7 @@ public class kontrolaKamere : MonoBehaviour {
     void Ukljuci_Settings()
     {
         Podesavanja.myUlazUSettings = Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere;
-        TeksturaKamera.Stop();
+        if (TeksturaKamera != null) TeksturaKamera.Stop();
 
         SlikaPrava.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
         HolderSettings.SetActive(true);

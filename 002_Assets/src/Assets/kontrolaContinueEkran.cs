@@ -33,11 +33,13 @@ public class kontrolaContinueEkran : MonoBehaviour
         float max_loader = levo - 200f;
 
         ContinueDugme.SetActive(false);
+        LoaderCeo.SetActive(true);
         koef = -max_loader / duration;
 
         loaderBar.rectTransform.offsetMax = new Vector2(-levo, loaderBar.rectTransform.offsetMax.y);
 
         loading = true;
+        time = 0;
 
         if (PlayerPrefs.GetInt("kupljeno_pro", 0) == 1) { ImaInterstitialPocetak("nema");  }
     }
@@ -96,6 +98,7 @@ public class kontrolaContinueEkran : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

@@ -162,6 +162,7 @@ public class kontrolaCropEkran : MonoBehaviour
 
             if (Input.GetMouseButtonDown(0))
             {
+                temp_transform = null;
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 RaycastHit hit;
                 if (Physics.Raycast(ray, out hit))

@@ -140,7 +140,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCorners[0].x+sirinaDugmeta/2, nativeAdWorldCorners[0].y +(nativeAdWorldCorners[1].y - nativeAdWorldCorners[0].y)/2, nativeAdWorldCorners[0].z - 0.1f);
 		
 		
-		var dugmetxt1 = (GameObject)Instantiate (new GameObject());
+		var dugmetxt1 = new GameObject();
 		dugmetxt1.transform.position = pozicijaDugmeta;
 		dugmetxt1.transform.parent = this.transform;
 		dugmetxt1.AddComponent<BoxCollider> ();
@@ -166,7 +166,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCornersa[0].x+(nativeAdWorldCornersa[2].x- nativeAdWorldCornersa[0].x)/2, nativeAdWorldCornersa[0].y +(nativeAdWorldCornersa[1].y - nativeAdWorldCornersa[0].y)/2, nativeAdWorldCornersa[0].z - 0.1f);
 		
 		
-		var dugmetxt12 = (GameObject)Instantiate (new GameObject());
+		var dugmetxt12 = new GameObject();
 		dugmetxt12.transform.position = pozicijaDugmeta;
 		dugmetxt12.transform.parent = this.transform;
 		dugmetxt12.AddComponent<BoxCollider> ();
@@ -187,7 +187,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCorners[0].x+sirinaDugmeta/2, nativeAdWorldCorners[0].y +(nativeAdWorldCorners[1].y - nativeAdWorldCorners[0].y)/2, nativeAdWorldCorners[0].z - 0.1f);
 		
 		
-		var dugmetxt31 = (GameObject)Instantiate (new GameObject());
+		var dugmetxt31 = new GameObject();
 		dugmetxt31.transform.position = pozicijaDugmeta;
 		dugmetxt31.transform.parent = this.transform;
 		dugmetxt31.AddComponent<BoxCollider> ();
@@ -208,7 +208,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCorners[0].x+sirinaDugmeta/2, nativeAdWorldCorners[0].y +(nativeAdWorldCorners[1].y - nativeAdWorldCorners[0].y)/2, nativeAdWorldCorners[0].z - 0.1f);
 		
 		
-		var dugmeCta = (GameObject)Instantiate (new GameObject());
+		var dugmeCta = new GameObject();
 		dugmeCta.transform.position = pozicijaDugmeta;
 		dugmeCta.transform.parent = this.transform;
 		dugmeCta.AddComponent<BoxCollider> ();

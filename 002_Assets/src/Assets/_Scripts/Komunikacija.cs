@@ -30,6 +30,7 @@ public class Komunikacija : MonoBehaviour {
     // NATIVE START
     UnifiedNativeAd nativeInterstitialFullscreenAd;
     bool nativeInterstitialFullscreenAdLoaded = false;
+    bool nativeInterstitialFullscreenAdFailed = false;
 
     public Texture2D textureNativeInterstitialFullscreen;
     public Texture2D logoNativeInterstitialFullscreen;
@@ -39,6 +40,7 @@ public class Komunikacija : MonoBehaviour {
     bool nativeBubbleLoaded = false;
     UnifiedNativeAd nativeBubbleAd;
     bool nativeBubbleAdLoaded = false;
+    bool nativeBubbleAdFailed = false;
 
     public Texture2D textureNativeBubble;
 
@@ -993,6 +995,18 @@ public class Komunikacija : MonoBehaviour {
 
     private void Update()
     {
+        if (nativeBubbleAdFailed)
+        {
+            nativeBubbleAdFailed = false;
+            Invoke("UcitajNoviBubbleAd", 3.0f);
+        }
+
+        if (nativeInterstitialFullscreenAdFailed)
+        {
+            nativeInterstitialFullscreenAdFailed = false;
+            Invoke("RequestNativeInterstitialFullscreenAd", 3.0f);
+        }
+
         if (nativeBubbleAdLoaded)
         {
             nativeBubbleAdLoaded = false;
@@ -1110,7 +1124,7 @@ public class Komunikacija : MonoBehaviour {
     private void HandleUnifiedNativeInterstitialFullscreenAdFailed(object sender, AdFailedToLoadEventArgs args)
     {
         MonoBehaviour.print("Native ad failed to load: " + args.Message);
-        Invoke("RequestNativeInterstitialFullscreenAd", 3.0f);
+        nativeInterstitialFullscreenAdFailed = true;
     }
 
     private bool RegisterCTANativeInterstitialFullscreenAd(GameObject cta)
@@ -1197,7 +1211,7 @@ public class Komunikacija : MonoBehaviour {
     private void HandleUnifiedNativeBubbleAdFailed(object sender, AdFailedToLoadEventArgs args)
     {
         MonoBehaviour.print("Native ad failed to load: " + args.Message);
-        Invoke("UcitajNoviBubbleAd", 3.0f);
+        nativeBubbleAdFailed = true;
     }
 
     private bool RegisterCTANativeBubble(GameObject cta)

@@ -102,6 +102,7 @@ public class kontrolaShareToUnlockDijallog : MonoBehaviour
 	{
 
 		if (Input.GetMouseButtonDown (0)) {
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit)) {

@@ -419,6 +419,9 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
             yield return null;
             if (vreme + 5 < Time.time) {
                 StartCoroutine(StartCamera());
+                Interfejs_Za_Slikanje.GetComponent<kontrolaInterfejsSlikanje>().Ukljuci_Dugmice_Posle_Slikanja_Slike_Iz_Galerije();
+                pustareklame = false;
+                Sistem.UgasiLoader();
                 yield break;
             }
         }

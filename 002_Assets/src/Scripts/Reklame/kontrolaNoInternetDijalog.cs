@@ -19,6 +19,7 @@ public class kontrolaNoInternetDijalog : MonoBehaviour
         }
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

@@ -175,6 +175,7 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
 			RaycastHit hit;
@@ -321,8 +322,6 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 		Debug.Log("kontrolaPocetniEkran -> DobioPermisijuZaGaleriju ");
 
 		PlayerPrefs.SetInt("permisija_za_galeriju_", 1);
-
-		UkljuciGaleriju(string.Empty);
 
 		Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_pocetnog_u_intent;
 

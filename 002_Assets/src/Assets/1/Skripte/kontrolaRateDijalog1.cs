@@ -16,6 +16,7 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 		if (NativeAdKontroler.aktivan) {
 			PlayerPrefs.DeleteKey("Rateovao");
 			this.gameObject.SetActive (false);
+			return;
 		}
 
 		Komunikacija.Sistem.Flurry_Event ("prikazan do you like this app dijalog");
@@ -26,6 +27,7 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
 			RaycastHit hit;

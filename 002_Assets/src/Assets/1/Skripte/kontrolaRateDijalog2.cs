@@ -13,6 +13,7 @@ public class kontrolaRateDijalog2 : MonoBehaviour {
 	{
 		if (NativeAdKontroler.aktivan) {
 			this.gameObject.SetActive (false);
+			return;
 		}
 
 		Komunikacija.Sistem.Flurry_Event ("prikazan rate dijalog");
@@ -23,6 +24,7 @@ public class kontrolaRateDijalog2 : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
 			RaycastHit hit;

@@ -62,6 +62,7 @@ public class kontrolaGalerije : MonoBehaviour
         yield return new WaitForEndOfFrame();   // Da obrada okvira tj slike bude zavrsena i slika u memoriju upisana
         Debug.Log("-------sacekao je jedan frejm kontrola galerije.cs");
         trenutni_r_b_slike = fajlovi_.Count - 1;
+        if (trenutni_r_b_slike < 0) yield break;
         Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], null, null, mat_slike);
         yield return new WaitForSeconds(0.1f);
 
@@ -155,6 +156,7 @@ public class kontrolaGalerije : MonoBehaviour
         nTex.ReadPixels(new Rect(0, 0, newWidth, newHeight), 0, 0);
         nTex.Apply();
         RenderTexture.active = null;
+        RenderTexture.ReleaseTemporary(rt);
         return nTex;
     }
 
@@ -224,7 +226,8 @@ public class kontrolaGalerije : MonoBehaviour
         {
             Osvezi_Listu_Slika();
             trenutni_r_b_slike = fajlovi_.Count - 1;
-            Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika_pom, tabla_pom, mat_slike_pom);
+            if (trenutni_r_b_slike >= 0)
+                Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika_pom, tabla_pom, mat_slike_pom);
         }
     }
 
@@ -276,6 +279,7 @@ public class kontrolaGalerije : MonoBehaviour
         }
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
@@ -435,12 +439,14 @@ public class kontrolaGalerije : MonoBehaviour
     public void Shareuj_Sliku(string paket_kojim_se_share_uje)
     {
         Debug.Log("Share-uj sliku uz pomoc : " + paket_kojim_se_share_uje);
+        if (trenutni_r_b_slike < 0) return;
         Sistem.Android_Funkcija_Dva_String_Parametra("Share_uj_sliku", fajlovi_[trenutni_r_b_slike], paket_kojim_se_share_uje);
     }
 
     public void Zapamti_Sliku()
     {
         Debug.Log("Zapamti sliku");
+        if (trenutni_r_b_slike < 0) return;
         Sistem.Android_Funkcija_String("OsveziGaleriju", fajlovi_[trenutni_r_b_slike]);
     }
 

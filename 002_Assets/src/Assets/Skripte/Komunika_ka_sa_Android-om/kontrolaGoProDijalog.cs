@@ -31,6 +31,7 @@ public class kontrolaGoProDijalog : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

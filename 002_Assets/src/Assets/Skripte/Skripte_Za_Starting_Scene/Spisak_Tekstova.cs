@@ -265,7 +265,7 @@ public class Spisak_Tekstova : MonoBehaviour
 
 
 
-		for(int z=0;z<tekstovi.Length;z++)
+		for(int z=0;z<tekstovi.Length && setovane_osnovne_pozicije_i_skale==false;z++)
 		{
 			tekstovi[z].osnovna_pozicija=tekstovi[z].transform_teksta.localPosition;
 		}

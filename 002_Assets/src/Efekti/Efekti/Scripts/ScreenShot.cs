@@ -8,7 +8,7 @@ public class ScreenShot : MonoBehaviour {
 	    if(Input.GetKeyUp(KeyCode.S))
         {
             ScreenCapture.CaptureScreenshot(Application.persistentDataPath + "/" + "Screen" + 
-                DateTime.Now.ToLongTimeString()
+                DateTime.Now.ToString("yyMMddHHmmssfff")
                 + ".png", 3);
         }
 	}

@@ -33,7 +33,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
     private void OnDisable()
     {
 
-        TeksturaKamera.Stop();
+        if (TeksturaKamera != null) TeksturaKamera.Stop();
     }
 
     IEnumerator StartCamera()
@@ -64,6 +64,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
         catch (System.Exception e)
         {
             Debug.Log(e.ToString());
+            yield break;
         }
         while (TeksturaKamera.height < 50)
         {
@@ -76,7 +77,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
         SlikaPrava.SetActive(true);
         float pom = 5.02f * TeksturaKamera.height / TeksturaKamera.width;
         
-        if(pom/5.02f  < Screen.height / Screen.width)
+        if(pom/5.02f  < (float)Screen.height / Screen.width)
         {
             pom = 6.7f;
         }
@@ -199,7 +200,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            TeksturaKamera.Stop();
+            if (TeksturaKamera != null) TeksturaKamera.Stop();
         }
 
         if (Input.GetMouseButtonDown(0))
@@ -225,9 +226,9 @@ public class SlikanjeSaKameru : MonoBehaviour {
             {
                 if (pomocni == "SwitchCameraDugme")
                 {
-                    TeksturaKamera.Stop();
+                    if (TeksturaKamera != null) TeksturaKamera.Stop();
 
-                    if (red_brojKamere == 0) { red_brojKamere = 1; }
+                    if (red_brojKamere < WebCamTexture.devices.Length - 1) { red_brojKamere++; }
                     else { red_brojKamere = 0; }
 
 

@@ -281,6 +281,7 @@ public class kontrolaSettings : MonoBehaviour
         //MOUSE DOWN
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray_0 = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit raycastHit;
 

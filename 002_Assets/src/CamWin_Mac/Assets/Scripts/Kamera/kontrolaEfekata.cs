@@ -41,7 +41,7 @@ public class kontrolaEfekata : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Space))
+        if (Input.GetKeyUp(KeyCode.Space))
         {
             OdaberiEfekat(1);
         }
