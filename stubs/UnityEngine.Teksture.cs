@@ -121,8 +121,16 @@ namespace UnityEngine
                 for (int i = 0; i < b.Length; i += 4) { b[i] = b[i + 1] = b[i + 2] = 128; b[i + 3] = 255; }
                 var dir = Path.GetDirectoryName(putanja);
                 // as Unity: a capture that can't be written is logged, the frame goes on
-                try { if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir); File.WriteAllBytes(putanja, Texture2D.Png(b, w, h)); }
-                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { Debug.LogError("Screenshot failed: " + e.Message); return; }
+                try
+                {
+                    if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+                    File.WriteAllBytes(putanja, Texture2D.Png(b, w, h));
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    Debug.LogError("Screenshot failed: " + e.Message);
+                    return;
+                }
                 Domacin.Ispis("Screenshot: " + putanja);
             });
         }
