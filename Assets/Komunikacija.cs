@@ -1149,9 +1149,9 @@ public class Komunikacija : MonoBehaviour {
 
     private void RegisterImageNativeInterstitialFullscreenAd(GameObject img)
     {
-        List<GameObject> godz = new List<GameObject>();
-        godz.Add(img);
-        nativeInterstitialFullscreenAd.RegisterImageGameObjects(godz);
+        List<GameObject> slike = new List<GameObject>();
+        slike.Add(img);
+        nativeInterstitialFullscreenAd.RegisterImageGameObjects(slike);
     }
 
     private bool RegisterAdChoiceButtonNativeInterstitialFullscreenAd(GameObject obj)
@@ -1407,15 +1407,15 @@ public class Komunikacija : MonoBehaviour {
     }
 
     public static bool imaNativeAdInterstitial = false;
-    public static bool imaVelikuSlikuNativeIntersititial = false;
+    public static bool imaVelikuSlikuNativeInterstitial = false;
     public void OglasJeSaVelikuSliku(String arg)
     {
-        Komunikacija.imaVelikuSlikuNativeIntersititial = true;
+        Komunikacija.imaVelikuSlikuNativeInterstitial = true;
     }
 
     public bool ProveriDaLiMozeNativeInterstitial()
     {
-        if(imaNativeAdInterstitial && imaVelikuSlikuNativeIntersititial)
+        if(imaNativeAdInterstitial && imaVelikuSlikuNativeInterstitial)
         {
             return true;
         }
@@ -1424,7 +1424,7 @@ public class Komunikacija : MonoBehaviour {
 
     public void RefreshNativeInterstitial()
     {
-        Komunikacija.imaVelikuSlikuNativeIntersititial = false;
+        Komunikacija.imaVelikuSlikuNativeInterstitial = false;
         Komunikacija.imaNativeAdInterstitial = false;
 
         RequestNativeInterstitialFullscreenAd();

@@ -140,39 +140,39 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCorners[0].x+sirinaDugmeta/2, nativeAdWorldCorners[0].y +(nativeAdWorldCorners[1].y - nativeAdWorldCorners[0].y)/2, nativeAdWorldCorners[0].z - 0.1f);
 		
 		
-		var dugmetxt1 = new GameObject();
-		dugmetxt1.transform.position = pozicijaDugmeta;
-		dugmetxt1.transform.parent = this.transform;
-		dugmetxt1.AddComponent<BoxCollider> ();
-		dugmetxt1.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
-		dugmetxt1.name = "NativeInterstitialDugme";
-		listaZaDestroy.Add(dugmetxt1);
+		var dugmeNaslov = new GameObject();
+		dugmeNaslov.transform.position = pozicijaDugmeta;
+		dugmeNaslov.transform.parent = this.transform;
+		dugmeNaslov.AddComponent<BoxCollider> ();
+		dugmeNaslov.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
+		dugmeNaslov.name = "NativeInterstitialDugme";
+		listaZaDestroy.Add(dugmeNaslov);
 		
 		yield return new WaitForEndOfFrame();
 		
 		LengthOfMessage = CalculateLengthOfMessage(descriptionTXT);
 		
-		Vector3[] nativeAdWorldCornersa = new Vector3[4];
-		descriptionTXT.transform.GetComponent<RectTransform> ().GetWorldCorners (nativeAdWorldCornersa);		
+		Vector3[] ugloviOpisa = new Vector3[4];
+		descriptionTXT.transform.GetComponent<RectTransform> ().GetWorldCorners (ugloviOpisa);		
 		sirinaTexta = descriptionTXT.transform.GetComponent<RectTransform> ().rect.width * descriptionTXT.canvas.scaleFactor ;
 		
 		odnos =  LengthOfMessage / sirinaTexta;
 		
-		sirinaRectUnityMetri = nativeAdWorldCornersa[2].x- nativeAdWorldCornersa[0].x;
+		sirinaRectUnityMetri = ugloviOpisa[2].x- ugloviOpisa[0].x;
 		
 		sirinaDugmeta = sirinaRectUnityMetri * odnos;
-		visinaDugmeta = nativeAdWorldCornersa[1].y - nativeAdWorldCornersa[0].y;
+		visinaDugmeta = ugloviOpisa[1].y - ugloviOpisa[0].y;
 		
-		pozicijaDugmeta = new Vector3 (nativeAdWorldCornersa[0].x+(nativeAdWorldCornersa[2].x- nativeAdWorldCornersa[0].x)/2, nativeAdWorldCornersa[0].y +(nativeAdWorldCornersa[1].y - nativeAdWorldCornersa[0].y)/2, nativeAdWorldCornersa[0].z - 0.1f);
+		pozicijaDugmeta = new Vector3 (ugloviOpisa[0].x+(ugloviOpisa[2].x- ugloviOpisa[0].x)/2, ugloviOpisa[0].y +(ugloviOpisa[1].y - ugloviOpisa[0].y)/2, ugloviOpisa[0].z - 0.1f);
 		
 		
-		var dugmetxt12 = new GameObject();
-		dugmetxt12.transform.position = pozicijaDugmeta;
-		dugmetxt12.transform.parent = this.transform;
-		dugmetxt12.AddComponent<BoxCollider> ();
-		dugmetxt12.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
-		dugmetxt12.name = "NativeInterstitialDugme";
-		listaZaDestroy.Add(dugmetxt12);
+		var dugmeOpis = new GameObject();
+		dugmeOpis.transform.position = pozicijaDugmeta;
+		dugmeOpis.transform.parent = this.transform;
+		dugmeOpis.AddComponent<BoxCollider> ();
+		dugmeOpis.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
+		dugmeOpis.name = "NativeInterstitialDugme";
+		listaZaDestroy.Add(dugmeOpis);
 
 		// DODAVANJE MANJE SLIKE
 		
@@ -187,13 +187,13 @@ public class NativeInterstitialController : MonoBehaviour {
 		pozicijaDugmeta = new Vector3 (nativeAdWorldCorners[0].x+sirinaDugmeta/2, nativeAdWorldCorners[0].y +(nativeAdWorldCorners[1].y - nativeAdWorldCorners[0].y)/2, nativeAdWorldCorners[0].z - 0.1f);
 		
 		
-		var dugmetxt31 = new GameObject();
-		dugmetxt31.transform.position = pozicijaDugmeta;
-		dugmetxt31.transform.parent = this.transform;
-		dugmetxt31.AddComponent<BoxCollider> ();
-		dugmetxt31.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
-		dugmetxt31.name = "NativeInterstitialDugme";
-		listaZaDestroy.Add(dugmetxt31);
+		var dugmeIkonica = new GameObject();
+		dugmeIkonica.transform.position = pozicijaDugmeta;
+		dugmeIkonica.transform.parent = this.transform;
+		dugmeIkonica.AddComponent<BoxCollider> ();
+		dugmeIkonica.GetComponent<BoxCollider> ().size = new Vector3 (sirinaDugmeta,visinaDugmeta,0.2f);
+		dugmeIkonica.name = "NativeInterstitialDugme";
+		listaZaDestroy.Add(dugmeIkonica);
 
 		// DODAVANJE DUGMETA ZA POZIV NA AKCIJU
 
@@ -228,7 +228,7 @@ public class NativeInterstitialController : MonoBehaviour {
 	public void UgasiDijaloge(){
 		aktivan=false;
 		dijalozi[0].SetActive(false);
-		Komunikacija.imaVelikuSlikuNativeIntersititial = false;
+		Komunikacija.imaVelikuSlikuNativeInterstitial = false;
 
 		if(GameObject.Find("Komunikacija") !=null ){
 			Debug.Log("<color=red>NativeAd:</color> NativeInterstitial se gasi i ide Refresh");

@@ -443,21 +443,21 @@ public class Podesavanja : MonoBehaviour
 		int sirina=Screen.width;
 		int visina=Screen.height;
 
-		float aspect_raio=(float)visina/sirina;
+		float aspect_ratio=(float)visina/sirina;
 
-		if(aspect_raio>1.71f)
+		if(aspect_ratio>1.71f)
 		{
 			myAspectRatio=AspecRatio._9_16;
 		}
-		else if(aspect_raio>1.61f)
+		else if(aspect_ratio>1.61f)
 		{
 			myAspectRatio=AspecRatio._9_15;
 		}
-		else if(aspect_raio>1.51f)
+		else if(aspect_ratio>1.51f)
 		{
 			myAspectRatio=AspecRatio._10_16;
 		}
-		else if(aspect_raio>1.41f)
+		else if(aspect_ratio>1.41f)
 		{
 			myAspectRatio=AspecRatio._10_15;
 		}

@@ -21,7 +21,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
     public string deviceName;
 
-    public static bool klinkuoNaDugme = false;
+    public static bool kliknuoNaDugme = false;
 
     public GameObject SlikaPrava;
 
@@ -100,7 +100,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
     }
 
-    void ZavshiSlikanje()
+    void ZavrsiSlikanje()
     {
     }
 
@@ -213,12 +213,12 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
             if (rez != string.Empty)
             {
-                klinkuoNaDugme = true;
+                kliknuoNaDugme = true;
             }
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            klinkuoNaDugme = false;
+            kliknuoNaDugme = false;
 
             string pomocni = RaycastFunct2DCamera(Input.mousePosition);
             AnimateButton(rez, false);
@@ -294,8 +294,8 @@ public class SlikanjeSaKameru : MonoBehaviour {
     string RaycastFunct2DCamera(Vector3 tach)
     {
         RaycastHit hit;
-        Ray raylove = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(raylove, out hit, 30))
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;
 

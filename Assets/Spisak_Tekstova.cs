@@ -205,7 +205,7 @@ public class Spisak_Tekstova : MonoBehaviour
 	{
 		if(PlayerPrefs.HasKey("jezik_eclipse")==false)
 		{
-			bool probaj=false;
+			bool pronadjen=false;
 
 			PlayerPrefs.SetInt("jezik_eclipse",1);
 
@@ -216,13 +216,13 @@ public class Spisak_Tekstova : MonoBehaviour
 				{
 					Promeni_Jezik_Po_Indeksu(index_rb);
 
-					probaj=true;
+					pronadjen=true;
 					break;
 				}
 				
 			}
 
-			if(probaj==false)
+			if(pronadjen==false)
 			{
 				Promeni_Jezik_Po_Indeksu(0);
 			}
@@ -367,26 +367,26 @@ public class Spisak_Tekstova : MonoBehaviour
 		{
 			if(ime_jezika=="Tajlandski")
 			{
-				for(int i123=0;i123<textovi_koji_se_citaju_iz_statickih_stringova.Length;i123++)
+				for(int i=0;i<textovi_koji_se_citaju_iz_statickih_stringova.Length;i++)
 				{
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].font=thaiFont;
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].GetComponent<Renderer>().material=ThaiMat;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].font=thaiFont;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].GetComponent<Renderer>().material=ThaiMat;
 				}
 			}
 			else if(ime_jezika=="Ruski"||ime_jezika=="Grcki")
 			{
-				for(int i123=0;i123<textovi_koji_se_citaju_iz_statickih_stringova.Length;i123++)
+				for(int i=0;i<textovi_koji_se_citaju_iz_statickih_stringova.Length;i++)
 				{
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].font=Ruski;
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].GetComponent<Renderer>().material=RuskiMat;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].font=Ruski;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].GetComponent<Renderer>().material=RuskiMat;
 				}
 			}
 			else
 			{
-				for(int i123=0;i123<textovi_koji_se_citaju_iz_statickih_stringova.Length;i123++)
+				for(int i=0;i<textovi_koji_se_citaju_iz_statickih_stringova.Length;i++)
 				{
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].font=Normalan;
-					textovi_koji_se_citaju_iz_statickih_stringova[i123].GetComponent<Renderer>().material=NormalanMat;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].font=Normalan;
+					textovi_koji_se_citaju_iz_statickih_stringova[i].GetComponent<Renderer>().material=NormalanMat;
 				}
 			}
 
@@ -394,11 +394,11 @@ public class Spisak_Tekstova : MonoBehaviour
 
 		
 		
-		int[] skupotina_brojeva=new int[5]{15,16,17,18,19};
+		int[] redni_brojevi_notifikacija=new int[5]{15,16,17,18,19};
 		
-		for(int index_za_notifikacije=0;index_za_notifikacije<skupotina_brojeva.Length;index_za_notifikacije++)
+		for(int index_za_notifikacije=0;index_za_notifikacije<redni_brojevi_notifikacija.Length;index_za_notifikacije++)
 		{
-			niz_tekstova_za_notifikacije[index_za_notifikacije]=tekst[skupotina_brojeva[index_za_notifikacije]];
+			niz_tekstova_za_notifikacije[index_za_notifikacije]=tekst[redni_brojevi_notifikacija[index_za_notifikacije]];
 		}
 		
 	}

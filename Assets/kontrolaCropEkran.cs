@@ -92,7 +92,7 @@ public class kontrolaCropEkran : MonoBehaviour
         float y_kamere_u_odnosu_na_ekran = 0f;
         KameraSaEfektima.orthographicSize = 5f;
         float visina_kamere_vrednost_od_0_do_1 = 0.0f;
-        float polozaj_kamere_x_u_odnosu_na_ekran_zrdnost_od_0_do_1 = 0.0f;
+        float polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1 = 0.0f;
 
         float x_kamere_u_odnosu_na_ekran = 1f;
 
@@ -110,9 +110,9 @@ public class kontrolaCropEkran : MonoBehaviour
 
             x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / (float)Screen.width);
 
-            polozaj_kamere_x_u_odnosu_na_ekran_zrdnost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
+            polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
 
-            KameraSaEfektima.rect = new Rect(polozaj_kamere_x_u_odnosu_na_ekran_zrdnost_od_0_do_1, visina_kamere_vrednost_od_0_do_1 - 0.07f, x_kamere_u_odnosu_na_ekran, 1f - visina_kamere_vrednost_od_0_do_1);
+            KameraSaEfektima.rect = new Rect(polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1, visina_kamere_vrednost_od_0_do_1 - 0.07f, x_kamere_u_odnosu_na_ekran, 1f - visina_kamere_vrednost_od_0_do_1);
         }
         else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4) 
         {
@@ -120,9 +120,9 @@ public class kontrolaCropEkran : MonoBehaviour
 
             x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / (float)Screen.width);
 
-            polozaj_kamere_x_u_odnosu_na_ekran_zrdnost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
+            polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
 
-            KameraSaEfektima.rect = new Rect(polozaj_kamere_x_u_odnosu_na_ekran_zrdnost_od_0_do_1, visina_kamere_vrednost_od_0_do_1 - 0.07f, x_kamere_u_odnosu_na_ekran, 1f - visina_kamere_vrednost_od_0_do_1);
+            KameraSaEfektima.rect = new Rect(polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1, visina_kamere_vrednost_od_0_do_1 - 0.07f, x_kamere_u_odnosu_na_ekran, 1f - visina_kamere_vrednost_od_0_do_1);
         }
     }
 
@@ -350,8 +350,8 @@ public class kontrolaCropEkran : MonoBehaviour
         {
             if (SlikaPrava.localScale.y < 10f)
             {
-                float vrednost_x = SlikaPrava.localScale.y * 0.1f;
-                Podesavanja.skala_slike_koef = new Vector3(1f, vrednost_x, 1f);  // OVA VREDNOST PRAVI GIF I SLIKU I PREVIEW I SKALIRANJE NA BEZIERKO//
+                float vrednost_y = SlikaPrava.localScale.y * 0.1f;
+                Podesavanja.skala_slike_koef = new Vector3(1f, vrednost_y, 1f);  // OVA VREDNOST PRAVI GIF I SLIKU I PREVIEW I SKALIRANJE NA BEZIERKO//
             }
             else
             {
@@ -362,8 +362,8 @@ public class kontrolaCropEkran : MonoBehaviour
         {
             if (SlikaPrava.localScale.x < 10f)
             {
-                float vrednost_z = SlikaPrava.localScale.x * 0.1f;
-                Podesavanja.skala_slike_koef = new Vector3(vrednost_z, 1f, 1f);  // OVA VREDNOST PRAVI GIF I SLIKU I PREVIEW I SKALIRANJE NA BEZIERKO//
+                float vrednost_x = SlikaPrava.localScale.x * 0.1f;
+                Podesavanja.skala_slike_koef = new Vector3(vrednost_x, 1f, 1f);  // OVA VREDNOST PRAVI GIF I SLIKU I PREVIEW I SKALIRANJE NA BEZIERKO//
             }
             else
             {

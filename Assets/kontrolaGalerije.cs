@@ -110,14 +110,14 @@ public class kontrolaGalerije : MonoBehaviour
             scaledImage = Resize(watermark, background.width, (int)(koef * watermark.height));
             int startY = 0;
             int startX = 0;
-            for (int y = startX; y < scaledImage.width; y++)
+            for (int x = startX; x < scaledImage.width; x++)
             {
-                for (int x = startY; x < scaledImage.height; x++)
+                for (int y = startY; y < scaledImage.height; y++)
                 {
-                    Color bgColor = background.GetPixel(y, x);
-                    Color wmColor = scaledImage.GetPixel(y - startX, x - startY);
-                    Color final_color = Color.Lerp(bgColor, wmColor, wmColor.a / 1.0f);
-                    background.SetPixel(y, x, final_color);
+                    Color bgColor = background.GetPixel(x, y);
+                    Color wmColor = scaledImage.GetPixel(x - startX, y - startY);
+                    Color final_color = Color.Lerp(bgColor, wmColor, wmColor.a);
+                    background.SetPixel(x, y, final_color);
                 }
             }
 
@@ -128,14 +128,14 @@ public class kontrolaGalerije : MonoBehaviour
         {
             int startY = 0;
             int startX = 0;
-            for (int y = startX; y < watermark.width; y++)
+            for (int x = startX; x < watermark.width; x++)
             {
-                for (int x = startY; x < watermark.height; x++)
+                for (int y = startY; y < watermark.height; y++)
                 {
-                    Color bgColor = background.GetPixel(y, x);
-                    Color wmColor = watermark.GetPixel(y - startX, x - startY);
-                    Color final_color = Color.Lerp(bgColor, wmColor, wmColor.a / 1.0f);
-                    background.SetPixel(y, x, final_color);
+                    Color bgColor = background.GetPixel(x, y);
+                    Color wmColor = watermark.GetPixel(x - startX, y - startY);
+                    Color final_color = Color.Lerp(bgColor, wmColor, wmColor.a);
+                    background.SetPixel(x, y, final_color);
                 }
             }
         }

@@ -142,7 +142,7 @@ public class kontrolaKamere : MonoBehaviour {
 
     void Podesi_Kameru()
     {
-        float yy = -0.07f; //ovo sam dodao jer da ostane normalno bi trebalo da bude 0, ali mi kamera i dalje unutra uleze male iper, a ovime ce postati skroz ok
+        float y_pomeraj = -0.07f; //ovo sam dodao jer da ostane normalno bi trebalo da bude 0, ali mi kamera i dalje unutra uleze male iper, a ovime ce postati skroz ok
 		float visina_pljosni = 0;
         float x_pomeraj = 0;
         float velicina_x = 1;
@@ -152,21 +152,21 @@ public class kontrolaKamere : MonoBehaviour {
 		if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15)
 		{
 			visina_pljosni = (float)(Screen.height - Screen.width) / Screen.height;
-			KameraSaEfektima.rect = new Rect(0, visina_pljosni + yy, 1, 1 - visina_pljosni);
+			KameraSaEfektima.rect = new Rect(0, visina_pljosni + y_pomeraj, 1, 1 - visina_pljosni);
 		}
 		else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
 		{
 			visina_pljosni = (0.375f);
 			velicina_x = (10f / 16f) * Screen.height / Screen.width;
 			x_pomeraj = (1 - velicina_x) / 2f;
-			KameraSaEfektima.rect = new Rect(x_pomeraj, visina_pljosni + yy, velicina_x, 1 - visina_pljosni);
+			KameraSaEfektima.rect = new Rect(x_pomeraj, visina_pljosni + y_pomeraj, velicina_x, 1 - visina_pljosni);
 		}
 		else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4)
 		{
 			visina_pljosni = (0.375f);
 			velicina_x = (10f / 16f) * Screen.height / Screen.width;
 			x_pomeraj = (1 - velicina_x) / 2f;
-			KameraSaEfektima.rect = new Rect(x_pomeraj, visina_pljosni + yy, velicina_x, 1 - visina_pljosni);
+			KameraSaEfektima.rect = new Rect(x_pomeraj, visina_pljosni + y_pomeraj, velicina_x, 1 - visina_pljosni);
 		}
 
 
@@ -471,14 +471,14 @@ public class kontrolaKamere : MonoBehaviour {
 
         int x = Mathf.FloorToInt(DoleLevo.x), y = Mathf.FloorToInt(DoleLevo.y);
         int width = Mathf.FloorToInt(GoreDesno.x - GoreLevo.x), height = Mathf.FloorToInt(GoreDesno.y - DoleDesno.y);
-        string vremeeee = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
+        string vremenska_oznaka = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
 
 
-        string putanja = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo1" + vremeeee + ".png";
-        string putanja2 = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo0" + vremeeee + ".png";
+        string putanja = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo1" + vremenska_oznaka + ".png";
+        string putanja2 = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo0" + vremenska_oznaka + ".png";
 
 
-        string deoPutanjeZaUredjaj = Podesavanja.ime_foldera + "/Photo1" + vremeeee + ".png";
+        string deoPutanjeZaUredjaj = Podesavanja.ime_foldera + "/Photo1" + vremenska_oznaka + ".png";
        
 
         if (Screen.width < 600)

@@ -55,14 +55,14 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
             if (textureSizeX >= textureSizeY)
             {
                  faktor = ((float) tex.height / (2f * KameraSaEfektima.orthographicSize));
-                float prva = ((float)tex.width / faktor);
-                SlikaPrava.transform.localScale = new Vector3(prva, 2f * KameraSaEfektima.orthographicSize, 1f);
+                float novi_x_za_sliku = ((float)tex.width / faktor);
+                SlikaPrava.transform.localScale = new Vector3(novi_x_za_sliku, 2f * KameraSaEfektima.orthographicSize, 1f);
             }
             else {
 
              faktor = ((float)tex.width / (2f * KameraSaEfektima.orthographicSize));
-             float drugi = ((float)tex.height / faktor);
-             SlikaPrava.transform.localScale = new Vector3(2f * KameraSaEfektima.orthographicSize, drugi, 1f);
+             float novi_y_za_sliku = ((float)tex.height / faktor);
+             SlikaPrava.transform.localScale = new Vector3(2f * KameraSaEfektima.orthographicSize, novi_y_za_sliku, 1f);
             }
             
 
@@ -124,7 +124,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         float specijalan_x = 0.0f;
         float specijalan_y = 0.0f;
         float rect_x = 0f;
-        float rect_y = 1f;
+        float rect_sirina = 1f;
 
         if (SlikaPrava.transform.localScale.y < SlikaPrava.transform.localScale.x) {
             if (SlikaPrava.transform.localScale.y < 10f) {
@@ -132,46 +132,44 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
                 {
                     KameraSaEfektima.orthographicSize = SlikaPrava.localScale.y * (0.5f);
                     specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
-                    float prva = 1f - specijalan_y;
-                    specijalan_y = 1f - prva * (1f / 2f) - 0.07f;
-                    prva = prva * SlikaPrava.localScale.y * (1f / 10f);
-                    specijalan_y = specijalan_y - (prva * (1f / 2f));
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y + specijalan_x, rect_y, prva);
+                    float visina = 1f - specijalan_y;
+                    specijalan_y = 1f - visina * (1f / 2f) - 0.07f;
+                    visina = visina * SlikaPrava.localScale.y * (1f / 10f);
+                    specijalan_y = specijalan_y - (visina * (1f / 2f));
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y + specijalan_x, rect_sirina, visina);
                 }
                 else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
                 {
                     KameraSaEfektima.orthographicSize = SlikaPrava.localScale.y * (0.5f);
                     specijalan_y = (3f / 8f);
                     float visina = (5f / 8f); // ovde imam 0.625 što predstavlja 5/8 celog ekrana
-                    float prva = visina * (0.5f);
-                    float pomacanje_En_Bloc_Malo_Natom = 0.07f;  // bezbednosna margina za kameru po visini a da se slika celo ekrana
-                    float druga = (specijalan_y + prva - pomacanje_En_Bloc_Malo_Natom);
+                    float polovina_visine = visina * (0.5f);
+                    float bezbednosna_margina = 0.07f;  // bezbednosna margina za kameru po visini a da se slika celo ekrana
+                    float sredina_y = (specijalan_y + polovina_visine - bezbednosna_margina);
                     visina = visina * SlikaPrava.localScale.y * (1f / 10f);
-                    prva = visina * (1f / 2f);
-                    specijalan_y = druga - prva;
+                    polovina_visine = visina * (1f / 2f);
+                    specijalan_y = sredina_y - polovina_visine;
 
-                    rect_y = 5f / 8f * Screen.height / Screen.width;
-                    prva = 1f - rect_y;
-                    rect_x = prva / 2f;
+                    rect_sirina = 5f / 8f * Screen.height / Screen.width;
+                    rect_x = (1f - rect_sirina) / 2f;
 
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y, rect_y, visina); // bez ovog * sa visinom slike isecak bio bi 1/10 ekrana, sa ovim mnozenjem kamera zna koliko ekrana da pojede
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y, rect_sirina, visina); // bez ovog * sa visinom slike isecak bio bi 1/10 ekrana, sa ovim mnozenjem kamera zna koliko ekrana da pojede
                 }
                 else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4) {
                     KameraSaEfektima.orthographicSize = SlikaPrava.localScale.y * (0.5f);
                     specijalan_y = (3f / 8f);
                     float visina = (5f / 8f); // ovde imam 0.625 što predstavlja 5/8 celog ekrana
-                    float prva = visina * (0.5f);
-                    float pomacanje_En_Bloc_Malo_Natom = 0.07f;  // bezbednosna margina za kameru po visini a da se slika celo ekrana
-                    float druga = (specijalan_y + prva - pomacanje_En_Bloc_Malo_Natom);
+                    float polovina_visine = visina * (0.5f);
+                    float bezbednosna_margina = 0.07f;  // bezbednosna margina za kameru po visini a da se slika celo ekrana
+                    float sredina_y = (specijalan_y + polovina_visine - bezbednosna_margina);
                     visina = visina * SlikaPrava.localScale.y * (1f / 10f);
-                    prva = visina * (1f / 2f);
-                    specijalan_y = druga - prva;
+                    polovina_visine = visina * (1f / 2f);
+                    specijalan_y = sredina_y - polovina_visine;
 
-                    rect_y = 5f / 8f * Screen.height / Screen.width;
-                    prva = 1f - rect_y;
-                    rect_x = prva / 2f;
+                    rect_sirina = 5f / 8f * Screen.height / Screen.width;
+                    rect_x = (1f - rect_sirina) / 2f;
 
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y, rect_y, visina);
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y, rect_sirina, visina);
                 }
 
                 return;
@@ -184,27 +182,27 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
                 {
                     specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
 
-                    rect_y = (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
-                    rect_x = (1 - rect_y) / 2f;
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f + specijalan_x, rect_y, 1 - specijalan_y);
+                    rect_sirina = (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
+                    rect_x = (1 - rect_sirina) / 2f;
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f + specijalan_x, rect_sirina, 1 - specijalan_y);
                                        
                 }
                 else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
                 {
                     specijalan_y = (3f / 8f);
 
-                    rect_y = (5f / 8f) * Screen.height / Screen.width * (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
-                    rect_x = (1 - rect_y) / 2f;
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_y, 1 - specijalan_y);
+                    rect_sirina = (5f / 8f) * Screen.height / Screen.width * (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
+                    rect_x = (1 - rect_sirina) / 2f;
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_sirina, 1 - specijalan_y);
 
                 }
                 else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4)
                 {
                     specijalan_y = (3f / 8f);
 
-                    rect_y = (5f / 8f) * Screen.height / Screen.width * (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
-                    rect_x = (1 - rect_y) / 2f;
-                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_y, 1 - specijalan_y);
+                    rect_sirina = (5f / 8f) * Screen.height / Screen.width * (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
+                    rect_x = (1 - rect_sirina) / 2f;
+                    KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_sirina, 1 - specijalan_y);
 
                 }
                 return;
@@ -221,17 +219,17 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         {
             specijalan_y = (3f / 8f);
 
-            rect_y = (5f / 8f) * Screen.height / Screen.width;
-            rect_x = (1 - rect_y) / 2f;
-            KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_y, 1 - specijalan_y);
+            rect_sirina = (5f / 8f) * Screen.height / Screen.width;
+            rect_x = (1 - rect_sirina) / 2f;
+            KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_sirina, 1 - specijalan_y);
 
         }
         else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4) {
             specijalan_y = (3f / 8f);
 
-            rect_y = (5f / 8f) * Screen.height / Screen.width;
-            rect_x = (1 - rect_y) / 2f;
-            KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_y, 1 - specijalan_y);
+            rect_sirina = (5f / 8f) * Screen.height / Screen.width;
+            rect_x = (1 - rect_sirina) / 2f;
+            KameraSaEfektima.rect = new Rect(rect_x, specijalan_y - 0.07f, rect_sirina, 1 - specijalan_y);
 
         }
 
@@ -385,10 +383,10 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         int width = Mathf.FloorToInt(gore_desno.x - gore_levo.x);
         int height = Mathf.FloorToInt(gore_desno.y - dole_desno.y);
 
-        string vremeeee = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
-        string putanja = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo1" + vremeeee + ".png";
-        string putanja2 = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo0" + vremeeee + ".png";
-        string deoPutanjeZaUredjaj = Podesavanja.ime_foldera + "/Photo1" + vremeeee + ".png";
+        string vremenska_oznaka = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
+        string putanja = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo1" + vremenska_oznaka + ".png";
+        string putanja2 = Application.persistentDataPath + Podesavanja.ime_foldera + "/Photo0" + vremenska_oznaka + ".png";
+        string deoPutanjeZaUredjaj = Podesavanja.ime_foldera + "/Photo1" + vremenska_oznaka + ".png";
 
         mZvuci.Pusti_Zvuk_1();
 
