@@ -122,8 +122,6 @@ public class Komunikacija : MonoBehaviour {
 
     public bool CheckTimeAfterFirstStart()
     {
-        bool ooo_bool = false;
-
         if (PlayerPrefs.HasKey("firstTimeEnterInApp"))
         {
             System.DateTime tempOld = System.DateTime.Parse(PlayerPrefs.GetString("firstTimeEnterInApp"));
@@ -136,7 +134,7 @@ public class Komunikacija : MonoBehaviour {
                 return true;
             }
         }
-        return ooo_bool;
+        return false;
     }
 
     public void Resume()

@@ -7,12 +7,9 @@ public class MainScreenButtonsPatchS8 : MonoBehaviour
 
 	void Start ()
     {
-        int x = Screen.width;
-        int y = Screen.height;
+        float odnos = (float)Screen.height / Screen.width;
 
-        float val = (float)y / (float)x;
-
-        if (val > 1.8f)
+        if (odnos > 1.8f)
         {
             bckS8.gameObject.SetActive(true);
             bckStandard.gameObject.SetActive(false);

@@ -76,14 +76,14 @@ public class NativeInterstitialController : MonoBehaviour {
 
 			float manjiOdnos = 1.8f;
 
-			float imageOdnos = (float)tex.width / (float)tex.height;
+			float imageOdnos = (float)tex.width / tex.height;
 			Debug.Log("textureOdnos : " + imageOdnos.ToString());
 
 			slikaBigNative.sprite = Sprite.Create(tex, new Rect(0.0f, 0.0f, tex.width, tex.height), new Vector2(0.5f, 0.5f));
 
 			if(imageOdnos<manjiOdnos){
 				int rectHeight = 513;
-				int rectWidth = (int) ((float)513 * imageOdnos);
+				int rectWidth = (int) (rectHeight * imageOdnos);
 				slikaBigNative.GetComponent<RectTransform>().sizeDelta = new Vector2(rectWidth,rectHeight);
 			}
 			else{
@@ -254,8 +254,7 @@ public class NativeInterstitialController : MonoBehaviour {
 			AnimacijaDugmeta(rez2dKamera , 0);
 
 		} else if ( Input.GetMouseButtonUp(0)){
-			string rez2dKamera1;
-			rez2dKamera1 =  RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKamera1 =  RaycastFunct2DCamera(Input.mousePosition);
 			if(rez2dKamera == rez2dKamera1){
 				KlikNa2DObjekat(rez2dKamera1 );
 			}

@@ -164,18 +164,12 @@ public class Notifikacije : MonoBehaviour
 		}
 		
 		
-		System.DateTime vreme_druge_po_redu=new System.DateTime(vreme_druge_poruke.Year,vreme_druge_poruke.Month,vreme_druge_poruke.Day,21,0,0);
-		
-		
-		vreme_druge_poruke=vreme_druge_po_redu;
+		vreme_druge_poruke=new System.DateTime(vreme_druge_poruke.Year,vreme_druge_poruke.Month,vreme_druge_poruke.Day,21,0,0);
 		vreme_druge_poruke_u_sekundama=(int)(vreme_druge_poruke.Subtract(System.DateTime.Now).TotalSeconds);
 		
 		
 		
-		System.DateTime vreme_trece_po_redu=new System.DateTime(vreme_trece_poruke.Year,vreme_trece_poruke.Month,vreme_trece_poruke.Day,21,0,0);
-		
-		
-		vreme_trece_poruke=vreme_trece_po_redu;
+		vreme_trece_poruke=new System.DateTime(vreme_trece_poruke.Year,vreme_trece_poruke.Month,vreme_trece_poruke.Day,21,0,0);
 		vreme_trece_poruke_u_sekundama=(int)(vreme_trece_poruke.Subtract(System.DateTime.Now).TotalSeconds);
 		
 		#if UNITY_ANDROID && !UNITY_EDITOR

@@ -440,10 +440,7 @@ public class Podesavanja : MonoBehaviour
 		
 		telefon=true;
 
-		int sirina=Screen.width;
-		int visina=Screen.height;
-
-		float aspect_ratio=(float)visina/sirina;
+		float aspect_ratio=(float)Screen.height/Screen.width;
 
 		if(aspect_ratio>1.71f)
 		{
@@ -467,11 +464,8 @@ public class Podesavanja : MonoBehaviour
 		}
 
 		#region--Postavljanje-uglova-------------------------------------------------------------------------------------------------------------------------------------------
-		Vector3 postavljanje_sobe_pape1=new Vector3(0,0,0);
-		Vector3 postavljanje_sobe_pape2=new Vector3(Screen.width,Screen.height,0);
-
-		Donje_Levo_Cose=Camera.main.ScreenToWorldPoint(postavljanje_sobe_pape1);
-		Gornje_Desno_Cose=Camera.main.ScreenToWorldPoint(postavljanje_sobe_pape2);
+		Donje_Levo_Cose=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0));
+		Gornje_Desno_Cose=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,0));
 
 
 		Gornje_Levo_Cose.x=Donje_Levo_Cose.x;

@@ -14,11 +14,7 @@ public class PodesiPozicijuUIiPhoneX : MonoBehaviour
         {
             setovanKolicnik = true;
 
-            int screenX, screenY;
-            screenX = Screen.width;
-            screenY = Screen.height;
-
-            kolicnik = (float)screenY / (float)screenX;
+            kolicnik = (float)Screen.height / Screen.width;
         }
     }
     void OnEnable()

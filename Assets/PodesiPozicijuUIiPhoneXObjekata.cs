@@ -20,11 +20,7 @@ public class PodesiPozicijuUIiPhoneXObjekata : MonoBehaviour
         {
             setovanKolicnik = true;
 
-            int screenX, screenY;
-            screenX = Screen.width;
-            screenY = Screen.height;
-
-            kolicnik = (float)screenY / (float)screenX;
+            kolicnik = (float)Screen.height / Screen.width;
             SetVrednost();
         }
     }

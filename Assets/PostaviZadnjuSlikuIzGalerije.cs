@@ -40,9 +40,6 @@ public class PostaviZadnjuSlikuIzGalerije : MonoBehaviour
             tex = new Texture2D(2, 2, TextureFormat.ARGB32, false);
             tex.LoadImage(fileData); //..this will auto-resize the texture dimensions.
 
-            float SirinaSlike = tex.width;
-            float VisinaSlike = tex.height;
-
             finalalnaSlikaMat.mainTexture = tex;
         }
         else

@@ -191,10 +191,7 @@ public class SlajderZaEfekte : MonoBehaviour {
 
     private void Start()
     {
-        int width = Screen.width;
-        int height = Screen.height;
-
-        float omer_sirine_i_visine = (float)height / (float)width;
+        float omer_sirine_i_visine = (float)Screen.height / Screen.width;
 
         if (omer_sirine_i_visine > 1.8f)
         {

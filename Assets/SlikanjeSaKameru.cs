@@ -154,9 +154,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
      
         QualitySettings.antiAliasing = antiAliasing;
 
-        string put = string.Empty;
-
-        put = Application.persistentDataPath + "/PhotoEffects/" + "Photo0" + brojka.ToString() + ".png";
+        string put = Application.persistentDataPath + "/PhotoEffects/" + "Photo0" + brojka.ToString() + ".png";
 
         Texture2D tex = null;
         
@@ -166,9 +164,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
             tex = new Texture2D(2, 2, TextureFormat.ARGB32, false);
             tex.LoadImage(fileData);
 
-            int wdh = tex.width;
-            int hgt = tex.height;
-            float ratio = (float)wdh / hgt;
+            float ratio = (float)tex.width / tex.height;
 
         finalnaSlikaGame.transform.localScale = new Vector3(10 * ratio, 10, 0.1f);
 

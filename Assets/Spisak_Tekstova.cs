@@ -287,10 +287,10 @@ public class Spisak_Tekstova : MonoBehaviour
 		{
 			tekst[index]=nodes.ChildNodes[index].InnerText;
 			
-			skala_teksta[index]=(float.Parse(nodes.ChildNodes[index].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture));
-			x_offset[index]=(float.Parse(nodes.ChildNodes[index].Attributes[1].Value.ToString(), CultureInfo.InvariantCulture));
-			y_offset[index]=(float.Parse(nodes.ChildNodes[index].Attributes[2].Value.ToString(), CultureInfo.InvariantCulture));
-			linija[index]=(float.Parse(nodes.ChildNodes[index].Attributes[3].Value.ToString(), CultureInfo.InvariantCulture));
+			skala_teksta[index]=float.Parse(nodes.ChildNodes[index].Attributes[0].Value, CultureInfo.InvariantCulture);
+			x_offset[index]=float.Parse(nodes.ChildNodes[index].Attributes[1].Value, CultureInfo.InvariantCulture);
+			y_offset[index]=float.Parse(nodes.ChildNodes[index].Attributes[2].Value, CultureInfo.InvariantCulture);
+			linija[index]=float.Parse(nodes.ChildNodes[index].Attributes[3].Value, CultureInfo.InvariantCulture);
 
 
 			

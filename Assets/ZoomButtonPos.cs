@@ -7,11 +7,7 @@ public class ZoomButtonPos : MonoBehaviour
     void Start()
     {
 
-        int screenX, screenY;
-        float aspect;
-        screenX = Screen.width;
-        screenY = Screen.height;
-        aspect = ((float)screenY / (float)screenX);
+        float aspect = (float)Screen.height / Screen.width;
 
 
         if (aspect > 1.8F)

@@ -17,16 +17,14 @@ public class kontrolaContinueEkran : MonoBehaviour
     void OnEnable()
     {
         //Za dijalog//
-        int sirina = Screen.width;
-        int visina = Screen.height;
-        float x = (float)visina / (float)sirina;
+        float odnos = (float)Screen.height / Screen.width;
 
-        if (x > 2f) { levo = 765f; }
-        else if (x > 1.85) { levo = 790f; }
-        else if (x > 1.71f) { levo = 920f; }
-        else if (x > 1.61f) { levo = 1000f; }
-        else if (x > 1.51f) { levo = 1050f; }
-        else if (x > 1.41f) { levo = 1130f; }
+        if (odnos > 2f) { levo = 765f; }
+        else if (odnos > 1.85) { levo = 790f; }
+        else if (odnos > 1.71f) { levo = 920f; }
+        else if (odnos > 1.61f) { levo = 1000f; }
+        else if (odnos > 1.51f) { levo = 1050f; }
+        else if (odnos > 1.41f) { levo = 1130f; }
         else { levo = 1300f; }
         //Za dijalog//
 

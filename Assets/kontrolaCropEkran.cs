@@ -99,7 +99,7 @@ public class kontrolaCropEkran : MonoBehaviour
         if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
         {
             visina_kamere_vrednost_od_0_do_1 =
-                (float)(Screen.height - Screen.width) / (float)(Screen.height);
+                (float)(Screen.height - Screen.width) / Screen.height;
 
             KameraSaEfektima.rect = new Rect(0f, visina_kamere_vrednost_od_0_do_1 - 0.07f + y_kamere_u_odnosu_na_ekran,
                                                         1f, 1f - visina_kamere_vrednost_od_0_do_1);
@@ -108,7 +108,7 @@ public class kontrolaCropEkran : MonoBehaviour
         {
             visina_kamere_vrednost_od_0_do_1 = 3.0f / 8.0f;
 
-            x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / (float)Screen.width);
+            x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / Screen.width);
 
             polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
 
@@ -118,7 +118,7 @@ public class kontrolaCropEkran : MonoBehaviour
         {
             visina_kamere_vrednost_od_0_do_1 = 3.0f / 8.0f;
 
-            x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / (float)Screen.width);
+            x_kamere_u_odnosu_na_ekran = (5.0f / 8.0f) * ((float)Screen.height / Screen.width);
 
             polozaj_kamere_x_u_odnosu_na_ekran_vrednost_od_0_do_1 = (1.0f - x_kamere_u_odnosu_na_ekran) / 2.0f;
 

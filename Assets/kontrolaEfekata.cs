@@ -127,12 +127,11 @@ public class kontrolaEfekata : MonoBehaviour
 
     public bool ZakacenaSkripta()
     {
-        bool provera = false;
         DeaktivirajVinjete(); // sklanja sve vinjete
 
         kamera_sa_efektom.GetComponent<AmplifyColorEffect>().enabled = false;
 
-        return provera;
+        return false;
     }
     
     void SkloniSkriptu()

@@ -5,13 +5,11 @@ public class kontrolaEfekataPrekoSlike : MonoBehaviour
 
     private void OnEnable()
     {
-        int height = Screen.width;
-        int width = Screen.height;
-        float temperatura = (float)width / (float)height;
+        float odnos = (float)Screen.height / Screen.width;
 
-        if (temperatura > 1.8f)
+        if (odnos > 1.8f)
         {
-            if (temperatura > 2)
+            if (odnos > 2)
             {
                 transform.localScale = new Vector3(4.865f * Podesavanja.skala_slike_koef.x, 4.86f * Podesavanja.skala_slike_koef.y, 0.1f);
                 transform.localPosition = new Vector3(0, 1.8724f, 70.4f);

@@ -97,17 +97,15 @@ public class kontrolaGalerije : MonoBehaviour
         {
             texture = AddWatermark(texture, watermarkFull);
         }
-        var image1_ = texture.EncodeToPNG();
-        File.WriteAllBytes(fajlovi_[trenutni_r_b_slike], image1_);
+        File.WriteAllBytes(fajlovi_[trenutni_r_b_slike], texture.EncodeToPNG());
     }
 
     public Texture2D AddWatermark(Texture2D background, Texture2D watermark)
     {
         if (background.width < watermark.width)
         {
-            float koef = ((float)background.width) / ((float)watermark.width);
-            Texture2D scaledImage = null;
-            scaledImage = Resize(watermark, background.width, (int)(koef * watermark.height));
+            float koef = (float)background.width / watermark.width;
+            Texture2D scaledImage = Resize(watermark, background.width, (int)(koef * watermark.height));
             int startY = 0;
             int startX = 0;
             for (int x = startX; x < scaledImage.width; x++)
@@ -151,8 +149,7 @@ public class kontrolaGalerije : MonoBehaviour
         rt.filterMode = FilterMode.Point;
         RenderTexture.active = rt;
         Graphics.Blit(source, rt);
-        Texture2D nTex = null;
-        nTex = new Texture2D(newWidth, newHeight);
+        Texture2D nTex = new Texture2D(newWidth, newHeight);
         nTex.ReadPixels(new Rect(0, 0, newWidth, newHeight), 0, 0);
         nTex.Apply();
         RenderTexture.active = null;
@@ -385,9 +382,7 @@ public class kontrolaGalerije : MonoBehaviour
             texture = new Texture2D(2, 2, TextureFormat.ARGB32, false);
             texture.LoadImage(fileData); //..this will auto-resize the texture dimensions.
 
-            int s = Screen.width;
-            int v = Screen.height;
-            float odnos = ((float)v / (float)s);
+            float odnos = (float)Screen.height / Screen.width;
             if (odnos > 1.8f)
             {
                 if (odnos > 2.0f)

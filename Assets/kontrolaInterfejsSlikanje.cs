@@ -62,9 +62,7 @@ public class kontrolaInterfejsSlikanje : MonoBehaviour
     //***************************************************************************************************************************************
     private void Postavi_Sve_Dugmice_Na_mesto()
     {
-        int screenWidth = Screen.width;
-        int screenHeight = Screen.height;
-        float proporcija_aspecta = (float)screenHeight / (float)screenWidth;
+        float proporcija_aspecta = (float)Screen.height / Screen.width;
 
         if (proporcija_aspecta > 1.8f)
         {

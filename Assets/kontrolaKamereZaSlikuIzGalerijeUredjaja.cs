@@ -54,14 +54,14 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
 
             if (textureSizeX >= textureSizeY)
             {
-                 faktor = ((float) tex.height / (2f * KameraSaEfektima.orthographicSize));
-                float novi_x_za_sliku = ((float)tex.width / faktor);
+                 faktor = tex.height / (2f * KameraSaEfektima.orthographicSize);
+                float novi_x_za_sliku = tex.width / faktor;
                 SlikaPrava.transform.localScale = new Vector3(novi_x_za_sliku, 2f * KameraSaEfektima.orthographicSize, 1f);
             }
             else {
 
-             faktor = ((float)tex.width / (2f * KameraSaEfektima.orthographicSize));
-             float novi_y_za_sliku = ((float)tex.height / faktor);
+             faktor = tex.width / (2f * KameraSaEfektima.orthographicSize);
+             float novi_y_za_sliku = tex.height / faktor;
              SlikaPrava.transform.localScale = new Vector3(2f * KameraSaEfektima.orthographicSize, novi_y_za_sliku, 1f);
             }
             
@@ -131,7 +131,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
                 if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
                 {
                     KameraSaEfektima.orthographicSize = SlikaPrava.localScale.y * (0.5f);
-                    specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
+                    specijalan_y = ((float)(Screen.height - Screen.width) / Screen.height);
                     float visina = 1f - specijalan_y;
                     specijalan_y = 1f - visina * (1f / 2f) - 0.07f;
                     visina = visina * SlikaPrava.localScale.y * (1f / 10f);
@@ -180,7 +180,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
                 KameraSaEfektima.orthographicSize = 5f;
                 if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
                 {
-                    specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
+                    specijalan_y = ((float)(Screen.height - Screen.width) / Screen.height);
 
                     rect_sirina = (SlikaPrava.localScale.x / (2f * KameraSaEfektima.orthographicSize));
                     rect_x = (1 - rect_sirina) / 2f;
@@ -212,7 +212,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour
         KameraSaEfektima.orthographicSize = 5f;
         if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
         {
-            specijalan_y = ((float)(Screen.height - Screen.width) / (float)Screen.height);
+            specijalan_y = ((float)(Screen.height - Screen.width) / Screen.height);
             KameraSaEfektima.rect = new Rect(0f, specijalan_y - 0.07f + specijalan_x, 1f, 1 - specijalan_y);
         }
         else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)

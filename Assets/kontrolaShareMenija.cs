@@ -36,9 +36,7 @@ public class kontrolaShareMenija : MonoBehaviour
     }
     void PrilagodiDugmiceS8()
     {
-        int myScreenWidth = Screen.width;
-        int myScreenHeight = Screen.height;
-        float screenAspect = ((float)myScreenHeight / myScreenWidth);
+        float screenAspect = (float)Screen.height / Screen.width;
 
         if (screenAspect > 1.8f)
         {
