@@ -415,17 +415,17 @@ public class kontrolaCropEkran : MonoBehaviour
             int sirina_slike = slika.width;
             int visina_slike = slika.height;
 
-            float float_za_kameru = 0f;
+            float faktor = 0f;
             if (sirina_slike <= visina_slike)
             {
-                float_za_kameru = (slika.height) / (2.0f * KameraSaEfektima.orthographicSize);
-                float novi_x_za_sliku = slika.width / float_za_kameru;
+                faktor = (slika.height) / (2.0f * KameraSaEfektima.orthographicSize);
+                float novi_x_za_sliku = slika.width / faktor;
                 SlikaPrava.transform.localScale = new Vector3(novi_x_za_sliku, 2.0f * KameraSaEfektima.orthographicSize, 1f);
             }
             else
             {
-                float_za_kameru = (slika.width) / (2.0f * KameraSaEfektima.orthographicSize);
-                float novi_y_za_sliku = slika.height / float_za_kameru;
+                faktor = (slika.width) / (2.0f * KameraSaEfektima.orthographicSize);
+                float novi_y_za_sliku = slika.height / faktor;
                 SlikaPrava.transform.localScale = new Vector3(2.0f * KameraSaEfektima.orthographicSize, novi_y_za_sliku, 1f);
             }
 
@@ -456,18 +456,18 @@ public class kontrolaCropEkran : MonoBehaviour
         float visina = SlikaPrava.transform.localScale.y;
 
 
-        float float_za_kameru;
+        float faktor;
 
         if (SlikaPrava.transform.localScale.x >= SlikaPrava.transform.localScale.y)
         {
-            float_za_kameru = (finalalnaSlikaMat.mainTexture.height) / (2.0f * KameraSaEfektima.orthographicSize);
-            float novi_x_za_sliku = finalalnaSlikaMat.mainTexture.width / float_za_kameru;
+            faktor = (finalalnaSlikaMat.mainTexture.height) / (2.0f * KameraSaEfektima.orthographicSize);
+            float novi_x_za_sliku = finalalnaSlikaMat.mainTexture.width / faktor;
             SlikaPrava.transform.localScale = new Vector3(novi_x_za_sliku, 2.0f * KameraSaEfektima.orthographicSize, 1f);
         }
         else
         {
-            float_za_kameru = (finalalnaSlikaMat.mainTexture.width) / (2.0f * KameraSaEfektima.orthographicSize);
-            float novi_y_za_sliku = finalalnaSlikaMat.mainTexture.height / float_za_kameru;
+            faktor = (finalalnaSlikaMat.mainTexture.width) / (2.0f * KameraSaEfektima.orthographicSize);
+            float novi_y_za_sliku = finalalnaSlikaMat.mainTexture.height / faktor;
             SlikaPrava.transform.localScale = new Vector3(2.0f * KameraSaEfektima.orthographicSize, novi_y_za_sliku, 1f);
         }
 
@@ -498,18 +498,18 @@ public class kontrolaCropEkran : MonoBehaviour
         float visina = SlikaPrava.transform.localScale.y;
 
 
-        float float_za_kameru;
+        float faktor;
 
         if (SlikaPrava.transform.localScale.x <= SlikaPrava.transform.localScale.y)
         {
-            float_za_kameru = (finalalnaSlikaMat.mainTexture.height) / (2.0f * KameraSaEfektima.orthographicSize);
-            float novi_x_za_sliku = finalalnaSlikaMat.mainTexture.width / float_za_kameru;
+            faktor = (finalalnaSlikaMat.mainTexture.height) / (2.0f * KameraSaEfektima.orthographicSize);
+            float novi_x_za_sliku = finalalnaSlikaMat.mainTexture.width / faktor;
             SlikaPrava.transform.localScale = new Vector3(novi_x_za_sliku, 2.0f * KameraSaEfektima.orthographicSize, 1f);
         }
         else
         {
-            float_za_kameru = (finalalnaSlikaMat.mainTexture.width) / (2.0f * KameraSaEfektima.orthographicSize);
-            float novi_y_za_sliku = finalalnaSlikaMat.mainTexture.height / float_za_kameru;
+            faktor = (finalalnaSlikaMat.mainTexture.width) / (2.0f * KameraSaEfektima.orthographicSize);
+            float novi_y_za_sliku = finalalnaSlikaMat.mainTexture.height / faktor;
             SlikaPrava.transform.localScale = new Vector3(2.0f * KameraSaEfektima.orthographicSize, novi_y_za_sliku, 1f);
         }
 
